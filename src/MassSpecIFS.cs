@@ -124,7 +124,7 @@ namespace Qualevex.RENNETEC
         int port = 0;
         BitRoutines.Memcpy(ref port, cmd, ptr);
         ptr += 4;
-        _comp.connect_rem_server(host:host, port:port);
+        _comp.connect_rem_server(ipaddr:host, port:port);
         return;
       }
       if (cmdval == (int)ACTIONS.CONNECT_MASS_SPEC)
@@ -135,7 +135,7 @@ namespace Qualevex.RENNETEC
         int port = 0;
         BitRoutines.Memcpy(ref port, cmd, ptr);
         ptr += 4;
-        _comp.connect_mass_spec(host:host, port:port);
+        _comp.connect_mass_spec(ipaddr:host, port:port);
         return;
       }
       // Query pattern: call the component, read the caller's action id from byte 4, write the
@@ -248,7 +248,7 @@ namespace Qualevex.RENNETEC
         string method;
         method = BitRoutines.GetString(cmd, ptr, ComponentInterface.MAXSTRLEN);
         ptr += ComponentInterface.MAXSTRLEN;
-        _comp.set_sample(sample:sample, flowcell:flowcell, method:method);
+        _comp.set_sample(batch_id:sample, seq_name:flowcell, method_name:method);
         return;
       }
       if (cmdval == (int)ACTIONS.STANDBY)
@@ -272,12 +272,12 @@ namespace Qualevex.RENNETEC
       {
         case (int)ACTIONS.CONNECT_REM_SERVER:
         {
-          _comp.connect_rem_server(host: cmd.Params[0].Str, port: cmd.Params[1].Int);
+          _comp.connect_rem_server(ipaddr: cmd.Params[0].Str, port: cmd.Params[1].Int);
           break;
         }
         case (int)ACTIONS.CONNECT_MASS_SPEC:
         {
-          _comp.connect_mass_spec(host: cmd.Params[0].Str, port: cmd.Params[1].Int);
+          _comp.connect_mass_spec(ipaddr: cmd.Params[0].Str, port: cmd.Params[1].Int);
           break;
         }
         case (int)ACTIONS.GET_INSTRUMENT_NAME:
@@ -342,7 +342,7 @@ namespace Qualevex.RENNETEC
         }
         case (int)ACTIONS.SET_SAMPLE:
         {
-          _comp.set_sample(sample: cmd.Params[0].Str, flowcell: cmd.Params[1].Str, method: cmd.Params[2].Str);
+          _comp.set_sample(batch_id: cmd.Params[0].Str, seq_name: cmd.Params[1].Str, method_name: cmd.Params[2].Str);
           break;
         }
         case (int)ACTIONS.STANDBY:

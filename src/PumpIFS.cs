@@ -306,7 +306,7 @@ namespace Qualevex.RENNETEC
         int onoff = 0;
         BitRoutines.Memcpy(ref onoff, cmd, ptr);
         ptr += 4;
-        _comp.turn_on(onoff:onoff);
+        _comp.turn_on(on:onoff);
         return;
       }
       if (cmdval == (int)ACTIONS.RESET_PUMP)
@@ -356,7 +356,7 @@ namespace Qualevex.RENNETEC
         double p = 0;
         BitRoutines.Memcpy(ref p, cmd, ptr);
         ptr += 8;
-        _comp.set_cmd_pressure(p:p);
+        _comp.set_cmd_pressure(P:p);
         return;
       }
       if (cmdval == (int)ACTIONS.GET_CMD_PRESSURE)
@@ -510,7 +510,7 @@ namespace Qualevex.RENNETEC
         }
         case (int)ACTIONS.TURN_ON:
         {
-          _comp.turn_on(onoff: cmd.Params[0].Int);
+          _comp.turn_on(on: cmd.Params[0].Int);
           break;
         }
         case (int)ACTIONS.RESET_PUMP:
@@ -539,7 +539,7 @@ namespace Qualevex.RENNETEC
         }
         case (int)ACTIONS.SET_CMD_PRESSURE:
         {
-          _comp.set_cmd_pressure(p: cmd.Params[0].Real);
+          _comp.set_cmd_pressure(P: cmd.Params[0].Real);
           break;
         }
         case (int)ACTIONS.GET_CMD_PRESSURE:

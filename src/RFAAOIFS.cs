@@ -41,7 +41,7 @@ namespace Qualevex.RENNETEC
         string fileName;
         fileName = BitRoutines.GetString(cmd, ptr, ComponentInterface.MAXSTRLEN);
         ptr += ComponentInterface.MAXSTRLEN;
-        _comp.set_project(fileName:fileName);
+        _comp.set_project(name:fileName);
         return;
       }
       if (cmdval == (int)ACTIONS.WRITEXICDATA)
@@ -50,7 +50,7 @@ namespace Qualevex.RENNETEC
         string fileName;
         fileName = BitRoutines.GetString(cmd, ptr, ComponentInterface.MAXSTRLEN);
         ptr += ComponentInterface.MAXSTRLEN;
-        _comp.WriteXICData(fileName:fileName);
+        _comp.WriteXICData(file_name:fileName);
         return;
       }
       // Ids not handled here fall back to MassSpecIFS, then to ComponentIFS.
@@ -64,12 +64,12 @@ namespace Qualevex.RENNETEC
       {
         case (int)ACTIONS.SET_PROJECT:
         {
-          _comp.set_project(fileName: cmd.Params[0].Str);
+          _comp.set_project(name: cmd.Params[0].Str);
           break;
         }
         case (int)ACTIONS.WRITEXICDATA:
         {
-          _comp.WriteXICData(fileName: cmd.Params[0].Str);
+          _comp.WriteXICData(file_name: cmd.Params[0].Str);
           break;
         }
         default:

@@ -964,11 +964,9 @@ namespace Qualevex.RENNETEC
 			case 31:
 			{
 				int srcOffset2 = 4;
-				long wbs5 = default(long);
-				// This value is read as 8 bytes, unlike the 4-byte int fields read by the
-				// neighbouring commands.
+				int wbs5 = default(int);
 				BitRoutines.Memcpy(ref wbs5, cmd, srcOffset2);
-				srcOffset2 += 8;
+				srcOffset2 += 4;
 				_comp.set_wbs(wbs5);
 				break;
 			}
@@ -1008,9 +1006,9 @@ namespace Qualevex.RENNETEC
 			case 35:
 			{
 				int srcOffset18 = 4;
-				long use_twister3 = default(long);
+				int use_twister3 = default(int);
 				BitRoutines.Memcpy(ref use_twister3, cmd, srcOffset18);
-				srcOffset18 += 8;
+				srcOffset18 += 4;
 				_comp.set_use_twister(use_twister3);
 				break;
 			}
@@ -1029,9 +1027,9 @@ namespace Qualevex.RENNETEC
 			case 37:
 			{
 				int srcOffset26 = 4;
-				long v3 = default(long);
+				int v3 = default(int);
 				BitRoutines.Memcpy(ref v3, cmd, srcOffset26);
-				srcOffset26 += 8;
+				srcOffset26 += 4;
 				_comp.set_plates_between_flushes(v3);
 				break;
 			}
