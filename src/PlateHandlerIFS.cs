@@ -565,9 +565,8 @@ protected void set_using_twister__using(int using_twister__using)
                 _comp.force_held_plate_into_output_stack(unused);
                 return;
             }
-            // Frame layout here: use_twister in bytes 4–7, then 4 bytes not read, then the action
-            // id in bytes 12–15. The action id is therefore not at byte 4 as it is for the plain
-            // queries.
+            // Frame layout here: use_twister in bytes 4–7, then the action id in bytes 8–11. The
+            // action id is therefore not at byte 4 as it is for the plain queries.
             if(action == (int) ACTIONS.PREPARE_FOR_RUN) {
                 int off = 4;
                 int action_denied;
@@ -575,7 +574,7 @@ protected void set_using_twister__using(int using_twister__using)
                 // an input.
                 int use_twister = 0;
                 BitRoutines.Memcpy(ref use_twister, cmd, off);
-                off += 8;
+                off += 4;
                 _comp.prepare_for_run(out action_denied, use_twister);
                 int action_id = 0;
                 BitRoutines.Memcpy(ref action_id, cmd, off);
@@ -585,13 +584,13 @@ protected void set_using_twister__using(int using_twister__using)
                 _action_done_signal.Release(); 
                 return;
             }
-            // Same layout as prepare_for_run: use_twister at byte 4 and the action id at byte 12.
+            // Same layout as prepare_for_run: use_twister at byte 4 and the action id at byte 8.
             if(action == (int) ACTIONS.PREPARE_FOR_RESTART) {
                 int off = 4;
                 int action_denied;
                 int use_twister = 0;
                 BitRoutines.Memcpy(ref use_twister, cmd, off);
-                off += 8;
+                off += 4;
                 _comp.prepare_for_restart(out action_denied, use_twister);
                 int action_id = 0;
                 BitRoutines.Memcpy(ref action_id, cmd, off);

@@ -381,7 +381,7 @@ namespace Qualevex.RENNETEC
 									int idx=4;
 									int in_control_id=0;
 									BitRoutines.Memcpy(ref in_control_id, cmd, idx);
-									idx+=8;
+									idx+=4;
 									int out_control_id;
 									_comp.emergency(in_control_id, out out_control_id);
 									int yoctoActionId=0;
