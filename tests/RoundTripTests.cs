@@ -42,14 +42,15 @@ namespace Qualevex.RENNETEC.Tests
 		/// <summary>
 		/// Serves a recorder as the device of a new server under a fresh name, and connects a client.
 		/// </summary>
-		public static (Recorder, ComponentInterface) Connect(Type itf, Type clientType, Type serverType)
+		public static (Recorder, ComponentInterface, InterfaceServer) Connect(Type itf, Type clientType, Type serverType)
 		{
 			string name = "test_" + Guid.NewGuid().ToString("N");
 			object device = DispatchProxy.Create(itf, typeof(Recorder));
-			((InterfaceServer)Activator.CreateInstance(serverType, name, device)).Initialize();
+			InterfaceServer server = (InterfaceServer)Activator.CreateInstance(serverType, name, device);
+			server.Initialize();
 			ComponentInterface client = (ComponentInterface)Activator.CreateInstance(clientType, name);
 			Assert.True(client.Initialize());
-			return ((Recorder)device, client);
+			return ((Recorder)device, client, server);
 		}
 	}
 
@@ -72,7 +73,7 @@ namespace Qualevex.RENNETEC.Tests
 		[InlineData(typeof(ILogListener), typeof(LogListenerIF), typeof(LogListenerIFS))]
 		public void Every_call_reaches_the_device_and_every_out_value_comes_back(Type itf, Type clientType, Type serverType)
 		{
-			var (device, client) = Recorder.Connect(itf, clientType, serverType);
+			var (device, client, _) = Recorder.Connect(itf, clientType, serverType);
 			int n = 0;
 			foreach (MethodInfo m in itf.GetInterfaces().Append(itf).SelectMany(t => t.GetMethods()))
 			{
