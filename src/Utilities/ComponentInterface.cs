@@ -29,7 +29,7 @@ namespace Qualevex.Utilities
 		protected int _qsize = 100000;
 		protected bool _initialized;
 
-		protected SharedMemory _shm;
+		private SharedMemory _shm;
 		protected PropertyBlock _properties;
 		protected CommandQueue _cmdQ;
 		protected Mutex _action_mutex;
@@ -42,7 +42,7 @@ namespace Qualevex.Utilities
 			_action_mutex = new Mutex(false, "Global\\RENNETEC_" + name + "_action");
 		}
 
-		public string IFName { get; private set; }
+		public string IFName { get; }
 
 		public int MaxWaitMillis { get; set; } = 5000;
 
@@ -157,8 +157,7 @@ namespace Qualevex.Utilities
 		{
 			while (true)
 			{
-				if (!_action_start_signal.WaitOne(-1))
-					continue;
+				_action_start_signal.WaitOne(-1);
 				byte[] cmd = _cmdQ.Pop();
 				try
 				{
