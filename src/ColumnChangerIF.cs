@@ -515,7 +515,6 @@ namespace Qualevex.RENNETEC
 				catch
 				{
 					// the work thread must have died, so release our busy flags and return CANNOT_INTERACT
-					_action_mutex.ReleaseMutex();
 					return (int)THDSTATUSES.CANNOT_INTERACT;
 				}
 				return (int)THDSTATUSES.ALLOK;
@@ -641,7 +640,6 @@ namespace Qualevex.RENNETEC
 				catch
 				{
 					// the work thread must have died, so release our busy flags and return CANNOT_INTERACT
-					_action_mutex.ReleaseMutex();
 					return (int)THDSTATUSES.CANNOT_INTERACT;
 				}
 				return (int)THDSTATUSES.ALLOK;
@@ -906,7 +904,6 @@ namespace Qualevex.RENNETEC
 				catch
 				{
 					// the work thread must have died, so release our busy flags and return CANNOT_INTERACT
-					_action_mutex.ReleaseMutex();
 					return (int)THDSTATUSES.CANNOT_INTERACT;
 				}
 				return (int)THDSTATUSES.ALLOK;
@@ -1034,7 +1031,6 @@ namespace Qualevex.RENNETEC
 				catch
 				{
 					// the work thread must have died, so release our busy flags and return CANNOT_INTERACT
-					_action_mutex.ReleaseMutex();
 					return (int)THDSTATUSES.CANNOT_INTERACT;
 				}
 				return (int)THDSTATUSES.ALLOK;
@@ -1081,7 +1077,6 @@ namespace Qualevex.RENNETEC
 				catch
 				{
 					// the work thread must have died, so release our busy flags and return CANNOT_INTERACT
-					_action_mutex.ReleaseMutex();
 					return (int)THDSTATUSES.CANNOT_INTERACT;
 				}
 				return (int)THDSTATUSES.ALLOK;
@@ -1128,7 +1123,6 @@ namespace Qualevex.RENNETEC
 				catch
 				{
 					// the work thread must have died, so release our busy flags and return CANNOT_INTERACT
-					_action_mutex.ReleaseMutex();
 					return (int)THDSTATUSES.CANNOT_INTERACT;
 				}
 				return (int)THDSTATUSES.ALLOK;
@@ -1177,7 +1171,6 @@ namespace Qualevex.RENNETEC
 				catch
 				{
 					// the work thread must have died, so release our busy flags and return CANNOT_INTERACT
-					_action_mutex.ReleaseMutex();
 					return (int)THDSTATUSES.CANNOT_INTERACT;
 				}
 				return (int)THDSTATUSES.ALLOK;
@@ -1223,7 +1216,6 @@ namespace Qualevex.RENNETEC
 				catch
 				{
 					// the work thread must have died, so release our busy flags and return CANNOT_INTERACT
-					_action_mutex.ReleaseMutex();
 					return (int)THDSTATUSES.CANNOT_INTERACT;
 				}
 				return (int)THDSTATUSES.ALLOK;

@@ -204,7 +204,6 @@ namespace Qualevex.RENNETEC
 				}
 				catch
 				{
-					_action_mutex.ReleaseMutex();
 		    		return 7;
 				}
 				return 0;
@@ -256,7 +255,6 @@ namespace Qualevex.RENNETEC
 				}
 				catch
 				{
-					_action_mutex.ReleaseMutex();
 		    		return 7;
 				}
 				return 0;
@@ -308,7 +306,6 @@ namespace Qualevex.RENNETEC
 				}
 				catch
 				{
-					_action_mutex.ReleaseMutex();
 		    		return 7;
 				}
 				return 0;
@@ -360,7 +357,6 @@ namespace Qualevex.RENNETEC
 				}
 				catch
 				{
-					_action_mutex.ReleaseMutex();
 		    		return 7;
 				}
 				return 0;
@@ -850,7 +846,6 @@ namespace Qualevex.RENNETEC
 				}
 				catch
 				{
-					_action_mutex.ReleaseMutex();
 		    		return 7;
 				}
 				return 0;

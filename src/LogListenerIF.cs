@@ -71,7 +71,6 @@ namespace Qualevex.RENNETEC
 										}
 									catch
 										{
-											_action_mutex.ReleaseMutex();
 											return ((int)SIGNALS.ERROR_SEMAPHORE_RELEASE);
 										}
 								}

@@ -136,8 +136,6 @@ namespace Qualevex.RENNETEC
                 }
                 catch
                 {
-                    // Releases the action mutex even though this path never acquired it.
-                    _action_mutex.ReleaseMutex();
                     return (int)ERROR.RELEASE_ACTION_SIGNAL;
                 }
 
@@ -188,7 +186,6 @@ namespace Qualevex.RENNETEC
                 }
                 catch
                 {
-                    _action_mutex.ReleaseMutex();
                     return (int)ERROR.RELEASE_ACTION_SIGNAL;
                 }
 
@@ -239,7 +236,6 @@ namespace Qualevex.RENNETEC
                 }
                 catch
                 {
-                    _action_mutex.ReleaseMutex();
                     return (int)ERROR.RELEASE_ACTION_SIGNAL;
                 }
 
@@ -291,7 +287,6 @@ namespace Qualevex.RENNETEC
                 }
                 catch
                 {
-                    _action_mutex.ReleaseMutex();
                     return (int)ERROR.RELEASE_ACTION_SIGNAL;
                 }
 
@@ -339,7 +334,6 @@ namespace Qualevex.RENNETEC
                 }
                 catch
                 {
-                    _action_mutex.ReleaseMutex();
                     return (int)ERROR.RELEASE_ACTION_SIGNAL;
                 }
 
@@ -488,7 +482,6 @@ namespace Qualevex.RENNETEC
                 }
                 catch
                 {
-                    _action_mutex.ReleaseMutex();
                     return (int)ERROR.RELEASE_ACTION_SIGNAL;
                 }
 

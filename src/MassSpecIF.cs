@@ -186,7 +186,7 @@ namespace Qualevex.RENNETEC
         try
           { _action_start_signal.Release(); }
         catch
-          { _action_mutex.ReleaseMutex(); return 7; } // sem post failure
+          { return 7; } // sem post failure
         return 0;
       }
       return 6; // not initialized
@@ -230,7 +230,7 @@ namespace Qualevex.RENNETEC
         try
           { _action_start_signal.Release(); }
         catch
-          { _action_mutex.ReleaseMutex(); return 7; } // sem post failure
+          { return 7; } // sem post failure
         return 0;
       }
       return 6; // not initialized
@@ -334,7 +334,7 @@ namespace Qualevex.RENNETEC
         try
           { _action_start_signal.Release(); }
         catch
-          { _action_mutex.ReleaseMutex(); return 7; } // sem post failure
+          { return 7; } // sem post failure
         return 0;
       }
       return 6; // not initialized
@@ -485,7 +485,7 @@ namespace Qualevex.RENNETEC
         try
           { _action_start_signal.Release(); }
         catch
-          { _action_mutex.ReleaseMutex(); return 7; } // sem post failure
+          { return 7; } // sem post failure
         return 0;
       }
       return 6; // not initialized
@@ -635,7 +635,7 @@ namespace Qualevex.RENNETEC
         try
           { _action_start_signal.Release(); }
         catch
-          { _action_mutex.ReleaseMutex(); return 7; } // sem post failure
+          { return 7; } // sem post failure
         return 0;
       }
       return 6; // not initialized
@@ -741,7 +741,7 @@ namespace Qualevex.RENNETEC
         try
           { _action_start_signal.Release(); }
         catch
-          { _action_mutex.ReleaseMutex(); return 7; } // sem post failure
+          { return 7; } // sem post failure
         return 0;
       }
       return 6; // not initialized
@@ -778,7 +778,7 @@ namespace Qualevex.RENNETEC
         try
           { _action_start_signal.Release(); }
         catch
-          { _action_mutex.ReleaseMutex(); return 7; } // sem post failure
+          { return 7; } // sem post failure
         return 0;
       }
       return 6; // not initialized

@@ -419,7 +419,6 @@ namespace Qualevex.RENNETEC {
         _action_start_signal.Release();
       }
       catch {
-        _action_mutex.ReleaseMutex();
         return 7;
       }
       return 0;
@@ -452,7 +451,6 @@ namespace Qualevex.RENNETEC {
         _action_start_signal.Release();
       }
       catch {
-        _action_mutex.ReleaseMutex();
         return 7;
       }
       return 0;
@@ -485,7 +483,6 @@ namespace Qualevex.RENNETEC {
         _action_start_signal.Release();
       }
       catch {
-        _action_mutex.ReleaseMutex();
         return 7;
       }
       return 0;

@@ -465,7 +465,6 @@ namespace Qualevex.RENNETEC
         }
         catch
         {
-          _action_mutex.ReleaseMutex();
           return (int)COMPONENTIF_RC.ERR_ACTION_SIGNALAMBIGUOUS;
         }
       }
@@ -688,7 +687,6 @@ namespace Qualevex.RENNETEC
         }
         catch
         {
-          _action_mutex.ReleaseMutex();
           return (int)COMPONENTIF_RC.ERR_ACTION_SIGNALAMBIGUOUS;
         }
       }
@@ -2034,7 +2032,6 @@ namespace Qualevex.RENNETEC
         }
         catch
         {
-          _action_mutex.ReleaseMutex();
           return (int)COMPONENTIF_RC.ERR_ACTION_SIGNALAMBIGUOUS;
         }
       }
@@ -2086,7 +2083,6 @@ namespace Qualevex.RENNETEC
         }
         catch
         {
-          _action_mutex.ReleaseMutex();
           return (int)COMPONENTIF_RC.ERR_ACTION_SIGNALAMBIGUOUS;
         }
       }
@@ -2134,7 +2130,6 @@ namespace Qualevex.RENNETEC
         }
         catch
         {
-          _action_mutex.ReleaseMutex();
           return (int)COMPONENTIF_RC.ERR_ACTION_SIGNALAMBIGUOUS;
         }
       }
@@ -2631,7 +2626,6 @@ namespace Qualevex.RENNETEC
         }
         catch
         {
-          _action_mutex.ReleaseMutex();
           return (int)COMPONENTIF_RC.ERR_ACTION_SIGNALAMBIGUOUS;
         }
       }
@@ -2683,7 +2677,6 @@ namespace Qualevex.RENNETEC
         }
         catch
         {
-          _action_mutex.ReleaseMutex();
           return (int)COMPONENTIF_RC.ERR_ACTION_SIGNALAMBIGUOUS;
         }
       }
@@ -2731,7 +2724,6 @@ namespace Qualevex.RENNETEC
         }
         catch
         {
-          _action_mutex.ReleaseMutex();
           return (int)COMPONENTIF_RC.ERR_ACTION_SIGNALAMBIGUOUS;
         }
       }
@@ -2782,7 +2774,6 @@ namespace Qualevex.RENNETEC
         }
         catch
         {
-          _action_mutex.ReleaseMutex();
           return (int)COMPONENTIF_RC.ERR_ACTION_SIGNALAMBIGUOUS;
         }
       }

@@ -436,7 +436,6 @@ public class PumpIF : ComponentIF, Qualevex.RENNETEC.IPump
       try {
         _action_start_signal.Release ();
       } catch {
-        _action_mutex.ReleaseMutex ();
         return 7;
       }
       return 0;
@@ -717,7 +716,6 @@ public class PumpIF : ComponentIF, Qualevex.RENNETEC.IPump
       try {
         _action_start_signal.Release ();
       } catch {
-        _action_mutex.ReleaseMutex ();
         return 7;
       }
       return 0;
@@ -746,7 +744,6 @@ public class PumpIF : ComponentIF, Qualevex.RENNETEC.IPump
       try {
         _action_start_signal.Release ();
       } catch {
-        _action_mutex.ReleaseMutex ();
         return 7;
       }
       return 0;
@@ -778,7 +775,6 @@ public class PumpIF : ComponentIF, Qualevex.RENNETEC.IPump
       try {
         _action_start_signal.Release ();
       } catch {
-        _action_mutex.ReleaseMutex ();
         return 7;
       }
       return 0;
@@ -917,7 +913,6 @@ public class PumpIF : ComponentIF, Qualevex.RENNETEC.IPump
       try {
         _action_start_signal.Release ();
       } catch {
-        _action_mutex.ReleaseMutex ();
         return 7;
       }
       return 0;
@@ -1110,7 +1105,6 @@ public class PumpIF : ComponentIF, Qualevex.RENNETEC.IPump
       try {
         _action_start_signal.Release ();
       } catch {
-        _action_mutex.ReleaseMutex ();
         return 7;
       }
       return 0;
@@ -1142,7 +1136,6 @@ public class PumpIF : ComponentIF, Qualevex.RENNETEC.IPump
       try {
         _action_start_signal.Release ();
       } catch {
-        _action_mutex.ReleaseMutex ();
         return 7;
       }
       return 0;
@@ -1228,7 +1221,6 @@ public class PumpIF : ComponentIF, Qualevex.RENNETEC.IPump
       try {
         _action_start_signal.Release ();
       } catch {
-        _action_mutex.ReleaseMutex ();
         return 7;
       }
       return 0;

@@ -73,7 +73,7 @@ namespace Qualevex.RENNETEC
         try
           { _action_start_signal.Release(); }
         catch
-          { _action_mutex.ReleaseMutex(); return 7; } // sem post failure
+          { return 7; } // sem post failure
         return 0;
       }
       return 6; // not initialized
@@ -114,7 +114,7 @@ namespace Qualevex.RENNETEC
         try
           { _action_start_signal.Release(); }
         catch
-          { _action_mutex.ReleaseMutex(); return 7; } // sem post failure
+          { return 7; } // sem post failure
         return 0;
       }
       return 6; // not initialized

@@ -463,7 +463,6 @@ namespace Qualevex.RENNETEC {
         _action_start_signal.Release();
       }
       catch {
-        _action_mutex.ReleaseMutex();
         return (int)RC.MISC_FAILURE;
       }
 
@@ -686,7 +685,6 @@ namespace Qualevex.RENNETEC {
         _action_start_signal.Release();
       }
       catch {
-        _action_mutex.ReleaseMutex();
         return (int)RC.MISC_FAILURE;
       }
 
@@ -800,7 +798,6 @@ namespace Qualevex.RENNETEC {
         _action_start_signal.Release();
       }
       catch {
-        _action_mutex.ReleaseMutex();
         return (int)RC.MISC_FAILURE;
       }
 
@@ -918,7 +915,6 @@ namespace Qualevex.RENNETEC {
         _action_start_signal.Release();
       }
       catch {
-        _action_mutex.ReleaseMutex();
         return (int)RC.MISC_FAILURE;
       }
 
@@ -1102,7 +1098,6 @@ namespace Qualevex.RENNETEC {
         _action_start_signal.Release();
       }
       catch {
-        _action_mutex.ReleaseMutex();
         return (int)RC.MISC_FAILURE;
       }
 
@@ -1154,7 +1149,6 @@ namespace Qualevex.RENNETEC {
         _action_start_signal.Release();
       }
       catch {
-        _action_mutex.ReleaseMutex();
         return (int)RC.MISC_FAILURE;
       }
 
@@ -1476,7 +1470,6 @@ namespace Qualevex.RENNETEC {
         _action_start_signal.Release();
       }
       catch {
-        _action_mutex.ReleaseMutex();
         return (int)RC.MISC_FAILURE;
       }
 
@@ -1593,7 +1586,6 @@ namespace Qualevex.RENNETEC {
         _action_start_signal.Release();
       }
       catch {
-        _action_mutex.ReleaseMutex();
         return (int)RC.MISC_FAILURE;
       }
 
@@ -1710,7 +1702,6 @@ namespace Qualevex.RENNETEC {
         _action_start_signal.Release();
       }
       catch {
-        _action_mutex.ReleaseMutex();
         return (int)RC.MISC_FAILURE;
       }
 
@@ -1816,7 +1807,6 @@ namespace Qualevex.RENNETEC {
         _action_start_signal.Release();
       }
       catch {
-        _action_mutex.ReleaseMutex();
         return (int)RC.MISC_FAILURE;
       }
 
@@ -1857,7 +1847,6 @@ namespace Qualevex.RENNETEC {
         _action_start_signal.Release();
       }
       catch {
-        _action_mutex.ReleaseMutex();
         return (int)RC.MISC_FAILURE;
       }
 
@@ -1899,7 +1888,6 @@ namespace Qualevex.RENNETEC {
         _action_start_signal.Release();
       }
       catch {
-        _action_mutex.ReleaseMutex();
         return (int)RC.MISC_FAILURE;
       }
 
@@ -1956,7 +1944,6 @@ namespace Qualevex.RENNETEC {
         _action_start_signal.Release();
       }
       catch {
-        _action_mutex.ReleaseMutex();
         return (int)RC.MISC_FAILURE;
       }
 
@@ -2073,7 +2060,6 @@ namespace Qualevex.RENNETEC {
         _action_start_signal.Release();
       }
       catch {
-        _action_mutex.ReleaseMutex();
         return (int)RC.MISC_FAILURE;
       }
 
@@ -2114,7 +2100,6 @@ namespace Qualevex.RENNETEC {
         _action_start_signal.Release();
       }
       catch {
-        _action_mutex.ReleaseMutex();
         return (int)RC.MISC_FAILURE;
       }
 
@@ -2299,7 +2284,6 @@ namespace Qualevex.RENNETEC {
         _action_start_signal.Release();
       }
       catch {
-        _action_mutex.ReleaseMutex();
         return (int)RC.MISC_FAILURE;
       }
 
@@ -2337,7 +2321,6 @@ namespace Qualevex.RENNETEC {
         _action_start_signal.Release();
       }
       catch {
-        _action_mutex.ReleaseMutex();
         return (int)RC.MISC_FAILURE;
       }
 
@@ -2378,7 +2361,6 @@ namespace Qualevex.RENNETEC {
         _action_start_signal.Release();
       }
       catch {
-        _action_mutex.ReleaseMutex();
         return (int)RC.MISC_FAILURE;
       }
 
@@ -2482,7 +2464,6 @@ namespace Qualevex.RENNETEC {
         _action_start_signal.Release();
       }
       catch {
-        _action_mutex.ReleaseMutex();
         return (int)RC.MISC_FAILURE;
       }
 

@@ -400,9 +400,6 @@ namespace Qualevex.RENNETEC {
 			try {
 				_action_start_signal.Release();
 			} catch {
-				// This path releases _action_mutex although this method never acquired it, so the
-				// release call itself can throw here.
-				_action_mutex.ReleaseMutex();
 				return 7;
 			}
 			return 0;
@@ -441,7 +438,6 @@ namespace Qualevex.RENNETEC {
 			try {
 				_action_start_signal.Release();
 			} catch {
-				_action_mutex.ReleaseMutex();
 				return 7;
 			}
 			return 0;
@@ -476,7 +472,6 @@ namespace Qualevex.RENNETEC {
 			try {
 				_action_start_signal.Release();
 			} catch {
-				_action_mutex.ReleaseMutex();
 				return 7;
 			}
 			return 0;
@@ -564,7 +559,6 @@ namespace Qualevex.RENNETEC {
 			try {
 				_action_start_signal.Release();
 			} catch {
-				_action_mutex.ReleaseMutex();
 				return 7;
 			}
 			return 0;
@@ -706,7 +700,6 @@ namespace Qualevex.RENNETEC {
 			try {
 				_action_start_signal.Release();
 			} catch {
-				_action_mutex.ReleaseMutex();
 				return 7;
 			}
 			return 0;
@@ -739,7 +732,6 @@ namespace Qualevex.RENNETEC {
 			try {
 				_action_start_signal.Release();
 			} catch {
-				_action_mutex.ReleaseMutex();
 				return 7;
 			}
 			return 0;
@@ -821,7 +813,6 @@ namespace Qualevex.RENNETEC {
 			try {
 				_action_start_signal.Release();
 			} catch {
-				_action_mutex.ReleaseMutex();
 				return 7;
 			}
 			return 0;
@@ -928,7 +919,6 @@ namespace Qualevex.RENNETEC {
 			try {
 				_action_start_signal.Release();
 			} catch {
-				_action_mutex.ReleaseMutex();
 				return 7;
 			}
 			return 0;
@@ -956,7 +946,6 @@ namespace Qualevex.RENNETEC {
 			try {
 				_action_start_signal.Release();
 			} catch {
-				_action_mutex.ReleaseMutex();
 				return 7;
 			}
 			return 0;
@@ -991,7 +980,6 @@ namespace Qualevex.RENNETEC {
 			try {
 				_action_start_signal.Release();
 			} catch {
-				_action_mutex.ReleaseMutex();
 				return 7;
 			}
 			return 0;
@@ -1130,7 +1118,6 @@ namespace Qualevex.RENNETEC {
 			try {
 				_action_start_signal.Release();
 			} catch {
-				_action_mutex.ReleaseMutex();
 				return 7;
 			}
 			return 0;
@@ -1214,7 +1201,6 @@ namespace Qualevex.RENNETEC {
 			try {
 				_action_start_signal.Release();
 			} catch {
-				_action_mutex.ReleaseMutex();
 				return 7;
 			}
 			return 0;
@@ -1446,7 +1432,6 @@ namespace Qualevex.RENNETEC {
 			try {
 				_action_start_signal.Release();
 			} catch {
-				_action_mutex.ReleaseMutex();
 				return 7;
 			}
 			return 0;
@@ -1479,7 +1464,6 @@ namespace Qualevex.RENNETEC {
 			try {
 				_action_start_signal.Release();
 			} catch {
-				_action_mutex.ReleaseMutex();
 				return 7;
 			}
 			return 0;

@@ -84,8 +84,6 @@ namespace Qualevex.RENNETEC
                 }
                 catch
                 {
-                    // Releases the action mutex even though this method never acquired it.
-                    _action_mutex.ReleaseMutex();
                     return (int)ERROR.RELEASE_ACTION_SIGNAL;
                 }
 
@@ -138,7 +136,6 @@ namespace Qualevex.RENNETEC
                 }
                 catch
                 {
-                    _action_mutex.ReleaseMutex();
                     return (int)ERROR.RELEASE_ACTION_SIGNAL;
                 }
 
@@ -190,7 +187,6 @@ namespace Qualevex.RENNETEC
                 }
                 catch
                 {
-                    _action_mutex.ReleaseMutex();
                     return (int)ERROR.RELEASE_ACTION_SIGNAL;
                 }
 

@@ -87,7 +87,6 @@ public class ValveIF : ComponentIF, IValve {
 		try {
 			_action_start_signal.Release();
 		} catch {
-			_action_mutex.ReleaseMutex();
 			return 7;
 		}
 		return ComponentInterface.RENNETEC_E_OK;
@@ -206,7 +205,6 @@ public class ValveIF : ComponentIF, IValve {
 		try {
 			_action_start_signal.Release();
 		} catch {
-			_action_mutex.ReleaseMutex();
 			return 7;
 		}
 		return ComponentInterface.RENNETEC_E_OK;

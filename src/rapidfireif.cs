@@ -689,7 +689,6 @@ namespace Qualevex.RENNETEC
                 }
                 catch
                 {
-                    _action_mutex.ReleaseMutex ();
                     return (int)Utilities.ERRORS.INTERFACE_ACTION_START_FAILED;
                 }
 
@@ -1247,7 +1246,6 @@ namespace Qualevex.RENNETEC
                 }
                 catch
                 {
-                    _action_mutex.ReleaseMutex ();
                     return (int)Utilities.ERRORS.INTERFACE_ACTION_START_FAILED;
                 }
 
@@ -1368,7 +1366,6 @@ namespace Qualevex.RENNETEC
                 }
                 catch
                 {
-                    _action_mutex.ReleaseMutex ();
                     return (int)Utilities.ERRORS.INTERFACE_ACTION_START_FAILED;
                 }
 
@@ -1485,7 +1482,6 @@ namespace Qualevex.RENNETEC
                 }
                 catch
                 {
-                    _action_mutex.ReleaseMutex ();
                     return (int)Utilities.ERRORS.INTERFACE_ACTION_START_FAILED;
                 }
 
@@ -1606,7 +1602,6 @@ namespace Qualevex.RENNETEC
                 }
                 catch
                 {
-                    _action_mutex.ReleaseMutex ();
                     return (int)Utilities.ERRORS.INTERFACE_ACTION_START_FAILED;
                 }
 
@@ -1654,7 +1649,6 @@ namespace Qualevex.RENNETEC
                 }
                 catch
                 {
-                    _action_mutex.ReleaseMutex ();
                     return (int)Utilities.ERRORS.INTERFACE_ACTION_START_FAILED;
                 }
 
@@ -1771,7 +1765,6 @@ namespace Qualevex.RENNETEC
                 }
                 catch
                 {
-                    _action_mutex.ReleaseMutex ();
                     return (int)Utilities.ERRORS.INTERFACE_ACTION_START_FAILED;
                 }
 
@@ -1888,7 +1881,6 @@ namespace Qualevex.RENNETEC
                 }
                 catch
                 {
-                    _action_mutex.ReleaseMutex ();
                     return (int)Utilities.ERRORS.INTERFACE_ACTION_START_FAILED;
                 }
 
@@ -2005,7 +1997,6 @@ namespace Qualevex.RENNETEC
                 }
                 catch
                 {
-                    _action_mutex.ReleaseMutex ();
                     return (int)Utilities.ERRORS.INTERFACE_ACTION_START_FAILED;
                 }
 
@@ -2122,7 +2113,6 @@ namespace Qualevex.RENNETEC
                 }
                 catch
                 {
-                    _action_mutex.ReleaseMutex ();
                     return (int)Utilities.ERRORS.INTERFACE_ACTION_START_FAILED;
                 }
 
@@ -2388,7 +2378,6 @@ namespace Qualevex.RENNETEC
                 }
                 catch
                 {
-                    _action_mutex.ReleaseMutex ();
                     return (int)Utilities.ERRORS.INTERFACE_ACTION_START_FAILED;
                 }
 
@@ -2436,7 +2425,6 @@ namespace Qualevex.RENNETEC
                 }
                 catch
                 {
-                    _action_mutex.ReleaseMutex ();
                     return (int)Utilities.ERRORS.INTERFACE_ACTION_START_FAILED;
                 }
 
@@ -2664,7 +2652,6 @@ namespace Qualevex.RENNETEC
                 }
                 catch
                 {
-                    _action_mutex.ReleaseMutex ();
                     return (int)Utilities.ERRORS.INTERFACE_ACTION_START_FAILED;
                 }
 
@@ -2712,7 +2699,6 @@ namespace Qualevex.RENNETEC
                 }
                 catch
                 {
-                    _action_mutex.ReleaseMutex ();
                     return (int)Utilities.ERRORS.INTERFACE_ACTION_START_FAILED;
                 }
 
@@ -2829,7 +2815,6 @@ namespace Qualevex.RENNETEC
                 }
                 catch
                 {
-                    _action_mutex.ReleaseMutex ();
                     return (int)Utilities.ERRORS.INTERFACE_ACTION_START_FAILED;
                 }
 
@@ -2937,7 +2922,6 @@ namespace Qualevex.RENNETEC
                 }
                 catch
                 {
-                    _action_mutex.ReleaseMutex ();
                     return (int)Utilities.ERRORS.INTERFACE_ACTION_START_FAILED;
                 }
 
@@ -2998,7 +2982,6 @@ namespace Qualevex.RENNETEC
                 }
                 catch
                 {
-                    _action_mutex.ReleaseMutex ();
                     return (int)Utilities.ERRORS.INTERFACE_ACTION_START_FAILED;
                 }
 
@@ -3190,7 +3173,6 @@ namespace Qualevex.RENNETEC
                 }
                 catch
                 {
-                    _action_mutex.ReleaseMutex ();
                     return (int)Utilities.ERRORS.INTERFACE_ACTION_START_FAILED;
                 }
 
@@ -3321,7 +3303,6 @@ namespace Qualevex.RENNETEC
                 }
                 catch
                 {
-                    _action_mutex.ReleaseMutex ();
                     return (int)Utilities.ERRORS.INTERFACE_ACTION_START_FAILED;
                 }
 
@@ -3644,7 +3625,6 @@ namespace Qualevex.RENNETEC
                 }
                 catch
                 {
-                    _action_mutex.ReleaseMutex ();
                     return (int)Utilities.ERRORS.INTERFACE_ACTION_START_FAILED;
                 }
 
@@ -3757,7 +3737,6 @@ namespace Qualevex.RENNETEC
                 }
                 catch
                 {
-                    _action_mutex.ReleaseMutex ();
                     return (int)Utilities.ERRORS.INTERFACE_ACTION_START_FAILED;
                 }
 
@@ -3954,7 +3933,6 @@ namespace Qualevex.RENNETEC
                 }
                 catch
                 {
-                    _action_mutex.ReleaseMutex ();
                     return (int)Utilities.ERRORS.INTERFACE_ACTION_START_FAILED;
                 }
 
@@ -4015,7 +3993,6 @@ namespace Qualevex.RENNETEC
                 }
                 catch
                 {
-                    _action_mutex.ReleaseMutex ();
                     return (int)Utilities.ERRORS.INTERFACE_ACTION_START_FAILED;
                 }
 
@@ -4251,7 +4228,6 @@ namespace Qualevex.RENNETEC
                 }
                 catch
                 {
-                    _action_mutex.ReleaseMutex ();
                     return (int)Utilities.ERRORS.INTERFACE_ACTION_START_FAILED;
                 }
 
@@ -4552,7 +4528,6 @@ namespace Qualevex.RENNETEC
                 }
                 catch
                 {
-                    _action_mutex.ReleaseMutex ();
                     return (int)Utilities.ERRORS.INTERFACE_ACTION_START_FAILED;
                 }
 
@@ -4678,7 +4653,6 @@ namespace Qualevex.RENNETEC
                 }
                 catch
                 {
-                    _action_mutex.ReleaseMutex ();
                     return (int)Utilities.ERRORS.INTERFACE_ACTION_START_FAILED;
                 }
 
@@ -4726,7 +4700,6 @@ namespace Qualevex.RENNETEC
                 }
                 catch
                 {
-                    _action_mutex.ReleaseMutex ();
                     return (int)Utilities.ERRORS.INTERFACE_ACTION_START_FAILED;
                 }
 
@@ -4770,7 +4743,6 @@ namespace Qualevex.RENNETEC
                 }
                 catch
                 {
-                    _action_mutex.ReleaseMutex ();
                     return (int)Utilities.ERRORS.INTERFACE_ACTION_START_FAILED;
                 }
 
@@ -4818,7 +4790,6 @@ namespace Qualevex.RENNETEC
                 }
                 catch
                 {
-                    _action_mutex.ReleaseMutex ();
                     return (int)Utilities.ERRORS.INTERFACE_ACTION_START_FAILED;
                 }
 

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Concurrent;
+using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
 using System.Threading;
@@ -56,26 +57,36 @@ namespace Qualevex.RENNETEC.Tests
 
 	public class RoundTripTests
 	{
+		public static TheoryData<Type, Type, Type> Pairs = new TheoryData<Type, Type, Type>
+		{
+			{ typeof(IComponent), typeof(ComponentIF), typeof(ComponentIFS) },
+			{ typeof(IValve), typeof(ValveIF), typeof(ValveIFS) },
+			{ typeof(IPump), typeof(PumpIF), typeof(PumpIFS) },
+			{ typeof(ISipper), typeof(SipperIF), typeof(SipperIFS) },
+			{ typeof(IPlateHandler), typeof(PlateHandlerIF), typeof(PlateHandlerIFS) },
+			{ typeof(ISampleInterface), typeof(SampleInterfaceIF), typeof(SampleInterfaceIFS) },
+			{ typeof(IColumnChanger), typeof(ColumnChangerIF), typeof(ColumnChangerIFS) },
+			{ typeof(IMassSpec), typeof(MassSpecIF), typeof(MassSpecIFS) },
+			{ typeof(IRFAAO), typeof(RFAAOIF), typeof(RFAAOIFS) },
+			{ typeof(INI7344), typeof(NI7344IF), typeof(NI7344IFS) },
+			{ typeof(ISupervisor), typeof(SupervisorIF), typeof(SupervisorIFS) },
+			{ typeof(IRapidFire), typeof(RapidFireIF), typeof(RapidFireIFS) },
+			{ typeof(ILogServer), typeof(LogServerIF), typeof(LogServerIFS) },
+			{ typeof(ILogListener), typeof(LogListenerIF), typeof(LogListenerIFS) },
+		};
+
+		static IEnumerable<MethodInfo> Methods(Type itf)
+		{
+			return itf.GetInterfaces().Append(itf).SelectMany(t => t.GetMethods());
+		}
+
 		[Theory]
-		[InlineData(typeof(IComponent), typeof(ComponentIF), typeof(ComponentIFS))]
-		[InlineData(typeof(IValve), typeof(ValveIF), typeof(ValveIFS))]
-		[InlineData(typeof(IPump), typeof(PumpIF), typeof(PumpIFS))]
-		[InlineData(typeof(ISipper), typeof(SipperIF), typeof(SipperIFS))]
-		[InlineData(typeof(IPlateHandler), typeof(PlateHandlerIF), typeof(PlateHandlerIFS))]
-		[InlineData(typeof(ISampleInterface), typeof(SampleInterfaceIF), typeof(SampleInterfaceIFS))]
-		[InlineData(typeof(IColumnChanger), typeof(ColumnChangerIF), typeof(ColumnChangerIFS))]
-		[InlineData(typeof(IMassSpec), typeof(MassSpecIF), typeof(MassSpecIFS))]
-		[InlineData(typeof(IRFAAO), typeof(RFAAOIF), typeof(RFAAOIFS))]
-		[InlineData(typeof(INI7344), typeof(NI7344IF), typeof(NI7344IFS))]
-		[InlineData(typeof(ISupervisor), typeof(SupervisorIF), typeof(SupervisorIFS))]
-		[InlineData(typeof(IRapidFire), typeof(RapidFireIF), typeof(RapidFireIFS))]
-		[InlineData(typeof(ILogServer), typeof(LogServerIF), typeof(LogServerIFS))]
-		[InlineData(typeof(ILogListener), typeof(LogListenerIF), typeof(LogListenerIFS))]
+		[MemberData(nameof(Pairs))]
 		public void Every_call_reaches_the_device_and_every_out_value_comes_back(Type itf, Type clientType, Type serverType)
 		{
 			var (device, client, _) = Recorder.Connect(itf, clientType, serverType);
 			int n = 0;
-			foreach (MethodInfo m in itf.GetInterfaces().Append(itf).SelectMany(t => t.GetMethods()))
+			foreach (MethodInfo m in Methods(itf))
 			{
 				ParameterInfo[] ps = m.GetParameters();
 				object[] args = ps.Select(p => p.IsOut ? null : Recorder.Value(p.ParameterType, ++n)).ToArray();
@@ -88,6 +99,22 @@ namespace Qualevex.RENNETEC.Tests
 				for (int i = 0; i < ps.Length; i++)
 					Assert.True(Equals(ps[i].IsOut ? call.Args[i] : sent[i], ps[i].IsOut ? args[i] : call.Args[i]),
 						m.Name + " " + ps[i].Name + ": the device had " + call.Args[i] + ", the caller " + (ps[i].IsOut ? args[i] : sent[i]));
+			}
+		}
+
+		[Theory]
+		[MemberData(nameof(Pairs))]
+		public void Every_call_returns_7_when_the_start_signal_cannot_be_released(Type itf, Type clientType, Type serverType)
+		{
+			var (_, client, _) = Recorder.Connect(itf, clientType, serverType);
+			// A signal at a slot outside its memory: every Release throws.
+			SharedMemory elsewhere = new SharedMemory("signal_" + Guid.NewGuid().ToString("N"), 0, 0, true);
+			typeof(ComponentInterface).GetField("_action_start_signal", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(client, new Signal(elsewhere, -1));
+
+			foreach (MethodInfo m in Methods(itf))
+			{
+				object[] args = m.GetParameters().Select(p => p.IsOut ? null : Recorder.Value(p.ParameterType, 1)).ToArray();
+				Assert.Equal((m.Name, 7), (m.Name, (int)m.Invoke(client, args)));
 			}
 		}
 	}
