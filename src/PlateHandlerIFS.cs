@@ -138,14 +138,14 @@ _get_status_bitmask__statusptr = _offset; _offset += 4;
 /// Each setter writes one result into its own reserved slot. The slot position comes from the
 /// constructor layout, not from the value.
 /// </summary>
-protected void set_get_status_bitmask__status(long get_status_bitmask__status)
+protected void set_get_status_bitmask__status(int get_status_bitmask__status)
         {
             // BitConverter.GetBytes on a long yields 8 bytes and on an int yields 4, so the byte
             // count written follows the parameter type.
             _properties.Write(_get_status_bitmask__statusptr, BitConverter.GetBytes(get_status_bitmask__status));
         }
 
-protected void set_is_ready_for_run__is_ready(long is_ready_for_run__is_ready)
+protected void set_is_ready_for_run__is_ready(int is_ready_for_run__is_ready)
         {
             _properties.Write(_is_ready_for_run__is_readyptr, BitConverter.GetBytes(is_ready_for_run__is_ready));
         }
@@ -220,12 +220,12 @@ protected void set_is_evaluate_output_stack_complete__complete(int is_evaluate_o
             _properties.Write(_is_evaluate_output_stack_complete__completeptr, BitConverter.GetBytes(is_evaluate_output_stack_complete__complete));
         }
 
-protected void set_is_swap_complete__swap_complete(long is_swap_complete__swap_complete)
+protected void set_is_swap_complete__swap_complete(int is_swap_complete__swap_complete)
         {
             _properties.Write(_is_swap_complete__swap_completeptr, BitConverter.GetBytes(is_swap_complete__swap_complete));
         }
 
-protected void set_is_busy__busy(long is_busy__busy)
+protected void set_is_busy__busy(int is_busy__busy)
         {
             _properties.Write(_is_busy__busyptr, BitConverter.GetBytes(is_busy__busy));
         }

@@ -482,14 +482,14 @@ namespace Qualevex.RENNETEC
 		}
 
 		/// <summary>
-		/// The row and column values are taken as long, so BitConverter produces 8 bytes for each.
+		/// The row and column values are taken as int, so BitConverter produces 4 bytes for each.
 		/// </summary>
-		protected void set_get_current_well__row(long get_current_well__row)
+		protected void set_get_current_well__row(int get_current_well__row)
 		{
 			_properties.Write(_get_current_well__rowptr, BitConverter.GetBytes(get_current_well__row));
 		}
 
-		protected void set_get_current_well__col(long get_current_well__col)
+		protected void set_get_current_well__col(int get_current_well__col)
 		{
 			_properties.Write(_get_current_well__colptr, BitConverter.GetBytes(get_current_well__col));
 		}
@@ -509,7 +509,7 @@ namespace Qualevex.RENNETEC
 			_properties.Write(_get_post_washcycles__pwptr, BitConverter.GetBytes(get_post_washcycles__pw));
 		}
 
-		protected void set_get_wbs__wbs(long get_wbs__wbs)
+		protected void set_get_wbs__wbs(int get_wbs__wbs)
 		{
 			_properties.Write(_get_wbs__wbsptr, BitConverter.GetBytes(get_wbs__wbs));
 		}
@@ -519,12 +519,12 @@ namespace Qualevex.RENNETEC
 			_properties.Write(_get_synchronize_with_massspec__usemsptr, BitConverter.GetBytes(get_synchronize_with_massspec__usems));
 		}
 
-		protected void set_get_use_twister__use_twister(long get_use_twister__use_twister)
+		protected void set_get_use_twister__use_twister(int get_use_twister__use_twister)
 		{
 			_properties.Write(_get_use_twister__use_twisterptr, BitConverter.GetBytes(get_use_twister__use_twister));
 		}
 
-		protected void set_get_plates_between_flushes__v(long get_plates_between_flushes__v)
+		protected void set_get_plates_between_flushes__v(int get_plates_between_flushes__v)
 		{
 			_properties.Write(_get_plates_between_flushes__vptr, BitConverter.GetBytes(get_plates_between_flushes__v));
 		}
@@ -539,7 +539,7 @@ namespace Qualevex.RENNETEC
 			_properties.Write(_get_flush_valve_flush_position__pptr, BitConverter.GetBytes(get_flush_valve_flush_position__p));
 		}
 
-		protected void set_get_cycle_count__cycleCount(long get_cycle_count__cycleCount)
+		protected void set_get_cycle_count__cycleCount(int get_cycle_count__cycleCount)
 		{
 			_properties.Write(_get_cycle_count__cycleCountptr, BitConverter.GetBytes(get_cycle_count__cycleCount));
 		}

@@ -163,7 +163,7 @@ namespace Qualevex.RENNETEC
 							_properties.Write(_set_position__successptr, BitConverter.GetBytes(set_position__success));
 						}
 
-					protected void set_emergency__out_control_id(long  emergency__out_control_id)
+					protected void set_emergency__out_control_id(int  emergency__out_control_id)
 						{
 							_properties.Write(_emergency__out_control_idptr, BitConverter.GetBytes(emergency__out_control_id));
 						}
@@ -203,22 +203,22 @@ namespace Qualevex.RENNETEC
 							_properties.Write(_get_all_plate_configs__plate_configsptr, BitRoutines.GetBytes(get_all_plate_configs__plate_configs));
 						}
 
-					protected void set_at_plate_swap_position__at_position(long  at_plate_swap_position__at_position)
+					protected void set_at_plate_swap_position__at_position(int  at_plate_swap_position__at_position)
 						{
 							_properties.Write(_at_plate_swap_position__at_positionptr, BitConverter.GetBytes(at_plate_swap_position__at_position));
 						}
 
-					protected void set_get_num_plate_rows__rows(long  get_num_plate_rows__rows)
+					protected void set_get_num_plate_rows__rows(int  get_num_plate_rows__rows)
 						{
 							_properties.Write(_get_num_plate_rows__rowsptr, BitConverter.GetBytes(get_num_plate_rows__rows));
 						}
 
-					protected void set_get_num_plate_cols__cols(long  get_num_plate_cols__cols)
+					protected void set_get_num_plate_cols__cols(int  get_num_plate_cols__cols)
 						{
 							_properties.Write(_get_num_plate_cols__colsptr, BitConverter.GetBytes(get_num_plate_cols__cols));
 						}
 
-					protected void set_is_homed__homed(long  is_homed__homed)
+					protected void set_is_homed__homed(int  is_homed__homed)
 						{
 							_properties.Write(_is_homed__homedptr, BitConverter.GetBytes(is_homed__homed));
 						}
