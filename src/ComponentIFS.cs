@@ -86,8 +86,8 @@ namespace Qualevex.RENNETEC
 			_qsize = 1000000;
 		}
 		/// <summary>
-		/// Writes at a fixed slot. A name longer than MAXSTRLEN would spill into the slot after it,
-		/// because the length is not checked here.
+		/// Writes at a fixed slot. The length is not checked here: BitRoutines.GetBytes cuts a name
+		/// longer than MAXSTRLEN - 1 characters, so it does not spill into the slot after it.
 		/// </summary>
 		protected void set_get_name__name( string get_name__name)
 		{

@@ -110,6 +110,7 @@ namespace Qualevex.RENNETEC.Tests
 			Assert.Equal(new byte[] { 0xFE, 0xFF }, b[0..2]);
 			Assert.Equal("abcde", BitRoutines.GetString(b, 22, 18));
 			Assert.Equal("abc", BitRoutines.GetString(b, 22, 3));
+			Assert.Equal(ComponentInterface.MAXSTRLEN, BitRoutines.GetBytes(new string('x', 400)).Length);
 		}
 
 		[Fact]

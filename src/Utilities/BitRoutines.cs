@@ -48,11 +48,13 @@ namespace Qualevex.Utilities
 		}
 
 		/// <summary>
-		/// The text followed by a NUL, as it is written into a property slot.
+		/// The text followed by a NUL, as it is written into a MAXSTRLEN-byte property slot: a longer
+		/// text is cut to MAXSTRLEN - 1 characters.
 		/// </summary>
 		public static byte[] GetBytes(string s)
 		{
-			return Encoding.Latin1.GetBytes((s ?? "") + "\0");
+			s = s ?? "";
+			return Encoding.Latin1.GetBytes(s.Substring(0, Math.Min(s.Length, ComponentInterface.MAXSTRLEN - 1)) + "\0");
 		}
 	}
 }
