@@ -41,18 +41,18 @@ namespace Qualevex.RENNETEC
 		{
 			// Text names map to the same numbers as ACTIONS, so typed commands reach the matching
 			// case in process_command. Keep the two lists in step.
-			_cmdName2Int["run"] = (int)0;
-			_cmdName2Int["stop"] = (int)1;
-			_cmdName2Int["reset"] = (int)2;
-			_cmdName2Int["kill"] = (int)3;
-			_cmdName2Int["get_name"] = (int)4;
-			_cmdName2Int["get_state"] = (int)5;
-			_cmdName2Int["save_config"] = (int)6;
-			_cmdName2Int["delete_config"] = (int)7;
-			_cmdName2Int["load_config"] = (int)8;
-			_cmdName2Int["log_msg"] = (int)9;
-			_cmdName2Int["get_component_version"] = (int)10;
-			_cmdName2Int["get_cfg_dir"] = (int)11;
+			_cmdName2Int["run"] = (int)ACTIONS.RUN;
+			_cmdName2Int["stop"] = (int)ACTIONS.STOP;
+			_cmdName2Int["reset"] = (int)ACTIONS.RESET;
+			_cmdName2Int["kill"] = (int)ACTIONS.KILL;
+			_cmdName2Int["get_name"] = (int)ACTIONS.GET_NAME;
+			_cmdName2Int["get_state"] = (int)ACTIONS.GET_STATE;
+			_cmdName2Int["save_config"] = (int)ACTIONS.SAVE_CONFIG;
+			_cmdName2Int["delete_config"] = (int)ACTIONS.DELETE_CONFIG;
+			_cmdName2Int["load_config"] = (int)ACTIONS.LOAD_CONFIG;
+			_cmdName2Int["log_msg"] = (int)ACTIONS.LOG_MSG;
+			_cmdName2Int["get_component_version"] = (int)ACTIONS.GET_COMPONENT_VERSION;
+			_cmdName2Int["get_cfg_dir"] = (int)ACTIONS.GET_CFG_DIR;
 			// The reply slots are laid out back to back from the base class's _offset, in this
 			// fixed order: name, state, three success flags, version, path. The component writes
 			// the same layout, so reordering or resizing any slot misreads every later one. With M
@@ -86,18 +86,18 @@ namespace Qualevex.RENNETEC
 		{
 			// Same table and layout as the default constructor. The two must be changed together
 			// or named and default instances will disagree on offsets.
-			_cmdName2Int["run"] = (int)0;
-			_cmdName2Int["stop"] = (int)1;
-			_cmdName2Int["reset"] = (int)2;
-			_cmdName2Int["kill"] = (int)3;
-			_cmdName2Int["get_name"] = (int)4;
-			_cmdName2Int["get_state"] = (int)5;
-			_cmdName2Int["save_config"] = (int)6;
-			_cmdName2Int["delete_config"] = (int)7;
-			_cmdName2Int["load_config"] = (int)8;
-			_cmdName2Int["log_msg"] = (int)9;
-			_cmdName2Int["get_component_version"] = (int)10;
-			_cmdName2Int["get_cfg_dir"] = (int)11;
+			_cmdName2Int["run"] = (int)ACTIONS.RUN;
+			_cmdName2Int["stop"] = (int)ACTIONS.STOP;
+			_cmdName2Int["reset"] = (int)ACTIONS.RESET;
+			_cmdName2Int["kill"] = (int)ACTIONS.KILL;
+			_cmdName2Int["get_name"] = (int)ACTIONS.GET_NAME;
+			_cmdName2Int["get_state"] = (int)ACTIONS.GET_STATE;
+			_cmdName2Int["save_config"] = (int)ACTIONS.SAVE_CONFIG;
+			_cmdName2Int["delete_config"] = (int)ACTIONS.DELETE_CONFIG;
+			_cmdName2Int["load_config"] = (int)ACTIONS.LOAD_CONFIG;
+			_cmdName2Int["log_msg"] = (int)ACTIONS.LOG_MSG;
+			_cmdName2Int["get_component_version"] = (int)ACTIONS.GET_COMPONENT_VERSION;
+			_cmdName2Int["get_cfg_dir"] = (int)ACTIONS.GET_CFG_DIR;
 			_get_name__nameptr = _offset;
 			_offset += ComponentInterface.MAXSTRLEN;
 			_get_state__stptr = _offset;
@@ -415,8 +415,8 @@ namespace Qualevex.RENNETEC
 				}
 				// The ID is drawn under _action_mutex so each outstanding request gets a distinct
 				// value. It goes at offset 4, right after the header.
-				int projid = GetNewActionID();
-				BitRoutines.Copy(cmd, offset, projid);
+				int actionId = GetNewActionID();
+				BitRoutines.Copy(cmd, offset, actionId);
 				offset += 4;
 				// Clear the action done semaphore
 				do {} while (_action_done_signal.WaitOne(0, false));
@@ -443,7 +443,7 @@ namespace Qualevex.RENNETEC
 				}
 				// The component echoes the action ID it handled. A mismatch means the reply
 				// belongs to another request, so the slot is not read.
-				if (GetPropertyActionID() != projid)
+				if (GetPropertyActionID() != actionId)
 				{
 					_action_mutex.ReleaseMutex();
 					return 5;
@@ -501,8 +501,8 @@ namespace Qualevex.RENNETEC
 				{
 					return 2;
 				}
-				int projid = GetNewActionID();
-				BitRoutines.Copy(cmd, offset, projid);
+				int actionId = GetNewActionID();
+				BitRoutines.Copy(cmd, offset, actionId);
 				offset += 4;
 				// Clear the action done semaphore
 				do {} while (_action_done_signal.WaitOne(0, false));
@@ -525,7 +525,7 @@ namespace Qualevex.RENNETEC
 					_action_mutex.ReleaseMutex();
 					return 4;
 				}
-				if (GetPropertyActionID() != projid)
+				if (GetPropertyActionID() != actionId)
 				{
 					_action_mutex.ReleaseMutex();
 					return 5;
@@ -588,8 +588,8 @@ namespace Qualevex.RENNETEC
 				{
 					return 2;
 				}
-				int projid = GetNewActionID();
-				BitRoutines.Copy(cmd, offset, projid);
+				int actionId = GetNewActionID();
+				BitRoutines.Copy(cmd, offset, actionId);
 				offset += 4;
 				// Clear the action done semaphore
 				do {} while (_action_done_signal.WaitOne(0, false));
@@ -612,7 +612,7 @@ namespace Qualevex.RENNETEC
 					_action_mutex.ReleaseMutex();
 					return 4;
 				}
-				if (GetPropertyActionID() != projid)
+				if (GetPropertyActionID() != actionId)
 				{
 					_action_mutex.ReleaseMutex();
 					return 5;
@@ -673,8 +673,8 @@ namespace Qualevex.RENNETEC
 				{
 					return 2;
 				}
-				int projid = GetNewActionID();
-				BitRoutines.Copy(cmd, offset, projid);
+				int actionId = GetNewActionID();
+				BitRoutines.Copy(cmd, offset, actionId);
 				offset += 4;
 				// Clear the action done semaphore
 				do {} while (_action_done_signal.WaitOne(0, false));
@@ -697,7 +697,7 @@ namespace Qualevex.RENNETEC
 					_action_mutex.ReleaseMutex();
 					return 4;
 				}
-				if (GetPropertyActionID() != projid)
+				if (GetPropertyActionID() != actionId)
 				{
 					_action_mutex.ReleaseMutex();
 					return 5;
@@ -756,8 +756,8 @@ namespace Qualevex.RENNETEC
 				{
 					return 2;
 				}
-				int projid = GetNewActionID();
-				BitRoutines.Copy(cmd, offset, projid);
+				int actionId = GetNewActionID();
+				BitRoutines.Copy(cmd, offset, actionId);
 				offset += 4;
 				// Clear the action done semaphore
 				do {} while (_action_done_signal.WaitOne(0, false));
@@ -780,7 +780,7 @@ namespace Qualevex.RENNETEC
 					_action_mutex.ReleaseMutex();
 					return 4;
 				}
-				if (GetPropertyActionID() != projid)
+				if (GetPropertyActionID() != actionId)
 				{
 					_action_mutex.ReleaseMutex();
 					return 5;
@@ -896,8 +896,8 @@ namespace Qualevex.RENNETEC
 				{
 					return 2;
 				}
-				int projid = GetNewActionID();
-				BitRoutines.Copy(cmd, offset, projid);
+				int actionId = GetNewActionID();
+				BitRoutines.Copy(cmd, offset, actionId);
 				offset += 4;
 				// Clear the action done semaphore
 				do {} while (_action_done_signal.WaitOne(0, false));
@@ -920,7 +920,7 @@ namespace Qualevex.RENNETEC
 					_action_mutex.ReleaseMutex();
 					return 4;
 				}
-				if (GetPropertyActionID() != projid)
+				if (GetPropertyActionID() != actionId)
 				{
 					_action_mutex.ReleaseMutex();
 					return 5;
@@ -975,8 +975,8 @@ namespace Qualevex.RENNETEC
 				{
 					return 2;
 				}
-				int projid = GetNewActionID();
-				BitRoutines.Copy(cmd, offset, projid);
+				int actionId = GetNewActionID();
+				BitRoutines.Copy(cmd, offset, actionId);
 				offset += 4;
 				// Clear the action done semaphore
 				do {} while (_action_done_signal.WaitOne(0, false));
@@ -999,7 +999,7 @@ namespace Qualevex.RENNETEC
 					_action_mutex.ReleaseMutex();
 					return 4;
 				}
-				if (GetPropertyActionID() != projid)
+				if (GetPropertyActionID() != actionId)
 				{
 					_action_mutex.ReleaseMutex();
 					return 5;
