@@ -283,8 +283,8 @@ namespace Qualevex.RENNETEC
 					return (int)THDSTATUSES.TRIED_ANOTHER_ACTION_IN_PROGRESS;
 				}
 				// A fresh id goes into the frame so that the reply can be matched to this request.
-				int old__actionID = GetNewActionID();
-				BitRoutines.Copy(new_cmd, offset, old__actionID);
+				int actionID = GetNewActionID();
+				BitRoutines.Copy(new_cmd, offset, actionID);
 				offset += 4;
 				
 				// flush all action-done E's 
@@ -313,7 +313,7 @@ namespace Qualevex.RENNETEC
 				}
 				// If the property block holds a different action id, the slot values belong to
 				// another request and are not read.
-				if (GetPropertyActionID() != old__actionID)
+				if (GetPropertyActionID() != actionID)
 				{
 					_action_mutex.ReleaseMutex();
 					return (int)THDSTATUSES.INTERVENING_ACTION;
@@ -359,8 +359,8 @@ namespace Qualevex.RENNETEC
 				{
 					return (int)THDSTATUSES.TRIED_ANOTHER_ACTION_IN_PROGRESS;
 				}
-				int old__actionID = GetNewActionID();
-				BitRoutines.Copy(new_cmd, offset, old__actionID);
+				int actionID = GetNewActionID();
+				BitRoutines.Copy(new_cmd, offset, actionID);
 				offset += 4;
 				
 				// flush all action-done E's 
@@ -385,7 +385,7 @@ namespace Qualevex.RENNETEC
 					_action_mutex.ReleaseMutex();
 					return (int)THDSTATUSES.TIMED_OUT;
 				}
-				if (GetPropertyActionID() != old__actionID)
+				if (GetPropertyActionID() != actionID)
 				{
 					_action_mutex.ReleaseMutex();
 					return (int)THDSTATUSES.INTERVENING_ACTION;
@@ -431,8 +431,8 @@ namespace Qualevex.RENNETEC
 				{
 					return (int)THDSTATUSES.TRIED_ANOTHER_ACTION_IN_PROGRESS;
 				}
-				int old__actionID = GetNewActionID();
-				BitRoutines.Copy(new_cmd, offset, old__actionID);
+				int actionID = GetNewActionID();
+				BitRoutines.Copy(new_cmd, offset, actionID);
 				offset += 4;
 				
 				// flush all action-done E's 
@@ -457,7 +457,7 @@ namespace Qualevex.RENNETEC
 					_action_mutex.ReleaseMutex();
 					return (int)THDSTATUSES.TIMED_OUT;
 				}
-				if (GetPropertyActionID() != old__actionID)
+				if (GetPropertyActionID() != actionID)
 				{
 					_action_mutex.ReleaseMutex();
 					return (int)THDSTATUSES.INTERVENING_ACTION;
@@ -557,8 +557,8 @@ namespace Qualevex.RENNETEC
 				{
 					return (int)THDSTATUSES.TRIED_ANOTHER_ACTION_IN_PROGRESS;
 				}
-				int old__actionID = GetNewActionID();
-				BitRoutines.Copy(new_cmd, offset, old__actionID);
+				int actionID = GetNewActionID();
+				BitRoutines.Copy(new_cmd, offset, actionID);
 				offset += 4;
 				
 				// flush all action-done E's 
@@ -583,7 +583,7 @@ namespace Qualevex.RENNETEC
 					_action_mutex.ReleaseMutex();
 					return (int)THDSTATUSES.TIMED_OUT;
 				}
-				if (GetPropertyActionID() != old__actionID)
+				if (GetPropertyActionID() != actionID)
 				{
 					_action_mutex.ReleaseMutex();
 					return (int)THDSTATUSES.INTERVENING_ACTION;
@@ -681,8 +681,8 @@ namespace Qualevex.RENNETEC
 				{
 					return (int)THDSTATUSES.TRIED_ANOTHER_ACTION_IN_PROGRESS;
 				}
-				int old__actionID = GetNewActionID();
-				BitRoutines.Copy(new_cmd, offset, old__actionID);
+				int actionID = GetNewActionID();
+				BitRoutines.Copy(new_cmd, offset, actionID);
 				offset += 4;
 				
 				// flush all action-done E's 
@@ -707,7 +707,7 @@ namespace Qualevex.RENNETEC
 					_action_mutex.ReleaseMutex();
 					return (int)THDSTATUSES.TIMED_OUT;
 				}
-				if (GetPropertyActionID() != old__actionID)
+				if (GetPropertyActionID() != actionID)
 				{
 					_action_mutex.ReleaseMutex();
 					return (int)THDSTATUSES.INTERVENING_ACTION;
@@ -753,8 +753,8 @@ namespace Qualevex.RENNETEC
 				{
 					return (int)THDSTATUSES.TRIED_ANOTHER_ACTION_IN_PROGRESS;
 				}
-				int old__actionID = GetNewActionID();
-				BitRoutines.Copy(new_cmd, offset, old__actionID);
+				int actionID = GetNewActionID();
+				BitRoutines.Copy(new_cmd, offset, actionID);
 				offset += 4;
 				
 				// flush all action-done E's 
@@ -779,7 +779,7 @@ namespace Qualevex.RENNETEC
 					_action_mutex.ReleaseMutex();
 					return (int)THDSTATUSES.TIMED_OUT;
 				}
-				if (GetPropertyActionID() != old__actionID)
+				if (GetPropertyActionID() != actionID)
 				{
 					_action_mutex.ReleaseMutex();
 					return (int)THDSTATUSES.INTERVENING_ACTION;
@@ -825,8 +825,8 @@ namespace Qualevex.RENNETEC
 				{
 					return (int)THDSTATUSES.TRIED_ANOTHER_ACTION_IN_PROGRESS;
 				}
-				int old__actionID = GetNewActionID();
-				BitRoutines.Copy(new_cmd, offset, old__actionID);
+				int actionID = GetNewActionID();
+				BitRoutines.Copy(new_cmd, offset, actionID);
 				offset += 4;
 				
 				// flush all action-done E's 
@@ -851,7 +851,7 @@ namespace Qualevex.RENNETEC
 					_action_mutex.ReleaseMutex();
 					return (int)THDSTATUSES.TIMED_OUT;
 				}
-				if (GetPropertyActionID() != old__actionID)
+				if (GetPropertyActionID() != actionID)
 				{
 					_action_mutex.ReleaseMutex();
 					return (int)THDSTATUSES.INTERVENING_ACTION;
@@ -947,8 +947,8 @@ namespace Qualevex.RENNETEC
 				{
 					return (int)THDSTATUSES.TRIED_ANOTHER_ACTION_IN_PROGRESS;
 				}
-				int old__actionID = GetNewActionID();
-				BitRoutines.Copy(new_cmd, offset, old__actionID);
+				int actionID = GetNewActionID();
+				BitRoutines.Copy(new_cmd, offset, actionID);
 				offset += 4;
 				
 				// flush all action-done E's 
@@ -973,7 +973,7 @@ namespace Qualevex.RENNETEC
 					_action_mutex.ReleaseMutex();
 					return (int)THDSTATUSES.TIMED_OUT;
 				}
-				if (GetPropertyActionID() != old__actionID)
+				if (GetPropertyActionID() != actionID)
 				{
 					_action_mutex.ReleaseMutex();
 					return (int)THDSTATUSES.INTERVENING_ACTION;
@@ -1255,8 +1255,8 @@ namespace Qualevex.RENNETEC
 				{
 					return (int)THDSTATUSES.TRIED_ANOTHER_ACTION_IN_PROGRESS;
 				}
-				int old__actionID = GetNewActionID();
-				BitRoutines.Copy(new_cmd, offset, old__actionID);
+				int actionID = GetNewActionID();
+				BitRoutines.Copy(new_cmd, offset, actionID);
 				offset += 4;
 				
 				// flush all action-done E's 
@@ -1281,7 +1281,7 @@ namespace Qualevex.RENNETEC
 					_action_mutex.ReleaseMutex();
 					return (int)THDSTATUSES.TIMED_OUT;
 				}
-				if (GetPropertyActionID() != old__actionID)
+				if (GetPropertyActionID() != actionID)
 				{
 					_action_mutex.ReleaseMutex();
 					return (int)THDSTATUSES.INTERVENING_ACTION;
@@ -1327,8 +1327,8 @@ namespace Qualevex.RENNETEC
 				{
 					return (int)THDSTATUSES.TRIED_ANOTHER_ACTION_IN_PROGRESS;
 				}
-				int old__actionID = GetNewActionID();
-				BitRoutines.Copy(new_cmd, offset, old__actionID);
+				int actionID = GetNewActionID();
+				BitRoutines.Copy(new_cmd, offset, actionID);
 				offset += 4;
 				
 				// flush all action-done E's 
@@ -1353,7 +1353,7 @@ namespace Qualevex.RENNETEC
 					_action_mutex.ReleaseMutex();
 					return (int)THDSTATUSES.TIMED_OUT;
 				}
-				if (GetPropertyActionID() != old__actionID)
+				if (GetPropertyActionID() != actionID)
 				{
 					_action_mutex.ReleaseMutex();
 					return (int)THDSTATUSES.INTERVENING_ACTION;
@@ -1399,8 +1399,8 @@ namespace Qualevex.RENNETEC
 				{
 					return (int)THDSTATUSES.TRIED_ANOTHER_ACTION_IN_PROGRESS;
 				}
-				int old__actionID = GetNewActionID();
-				BitRoutines.Copy(new_cmd, offset, old__actionID);
+				int actionID = GetNewActionID();
+				BitRoutines.Copy(new_cmd, offset, actionID);
 				offset += 4;
 				
 				// flush all action-done E's 
@@ -1425,7 +1425,7 @@ namespace Qualevex.RENNETEC
 					_action_mutex.ReleaseMutex();
 					return (int)THDSTATUSES.TIMED_OUT;
 				}
-				if (GetPropertyActionID() != old__actionID)
+				if (GetPropertyActionID() != actionID)
 				{
 					_action_mutex.ReleaseMutex();
 					return (int)THDSTATUSES.INTERVENING_ACTION;

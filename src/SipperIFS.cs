@@ -246,15 +246,15 @@ namespace Qualevex.RENNETEC
 									int idx=4;
 									int out_status;
 									_comp.get_status(out out_status);
-									int yoctoActionId=0;
+									int actionId=0;
 									// The action id follows the arguments; for this command there
 									// are none, so it sits at byte 4.
-									BitRoutines.Memcpy(ref yoctoActionId, cmd, idx);
+									BitRoutines.Memcpy(ref actionId, cmd, idx);
 									idx+=4;
 									set_get_status__status(out_status);
 									// Tags the freshly written values so the waiter can match them
 									// to its request.
-									SetPropertyActionId(yoctoActionId);
+									SetPropertyActionId(actionId);
 									_action_done_signal.Release();
 									return;
 								}
@@ -263,11 +263,11 @@ namespace Qualevex.RENNETEC
 									int idx=4;
 									int out_val;
 									_comp.system_configured(out out_val);
-									int yoctoActionId=0;
-									BitRoutines.Memcpy(ref yoctoActionId, cmd, idx);
+									int actionId=0;
+									BitRoutines.Memcpy(ref actionId, cmd, idx);
 									idx+=4;
 									set_system_configured__val(out_val);
-									SetPropertyActionId(yoctoActionId);
+									SetPropertyActionId(actionId);
 									_action_done_signal.Release();
 									return;
 								}
@@ -304,13 +304,13 @@ namespace Qualevex.RENNETEC
 									idx+=ComponentInterface.MAXSTRLEN;
 									int out_type;
 									_comp.get_plate_type(plate_name, out out_type);
-									int yoctoActionId=0;
+									int actionId=0;
 									// The action id comes after the name field, at byte
 									// 4+MAXSTRLEN.
-									BitRoutines.Memcpy(ref yoctoActionId, cmd, idx);
+									BitRoutines.Memcpy(ref actionId, cmd, idx);
 									idx+=4;
 									set_get_plate_type__type(out_type);
-									SetPropertyActionId(yoctoActionId);
+									SetPropertyActionId(actionId);
 									_action_done_signal.Release();
 									return;
 								}
@@ -328,11 +328,11 @@ namespace Qualevex.RENNETEC
 									int idx=4;
 									int out_tol;
 									_comp.get_missed_sip_tol(out out_tol);
-									int yoctoActionId=0;
-									BitRoutines.Memcpy(ref yoctoActionId, cmd, idx);
+									int actionId=0;
+									BitRoutines.Memcpy(ref actionId, cmd, idx);
 									idx+=4;
 									set_get_missed_sip_tol__tol(out_tol);
-									SetPropertyActionId(yoctoActionId);
+									SetPropertyActionId(actionId);
 									_action_done_signal.Release();
 									return;
 								}
@@ -348,13 +348,13 @@ namespace Qualevex.RENNETEC
 									idx+=4;
 									int out_success;
 									_comp.set_position(name, pos_id, out out_success);
-									int yoctoActionId=0;
-									BitRoutines.Memcpy(ref yoctoActionId, cmd, idx);
+									int actionId=0;
+									BitRoutines.Memcpy(ref actionId, cmd, idx);
 									idx+=4;
 									// The result is written before the id is tagged and the waiter
 									// is released.
 									set_set_position__success(out_success);
-									SetPropertyActionId(yoctoActionId);
+									SetPropertyActionId(actionId);
 									_action_done_signal.Release();
 									return;
 								}
@@ -384,11 +384,11 @@ namespace Qualevex.RENNETEC
 									idx+=4;
 									int out_control_id;
 									_comp.emergency(in_control_id, out out_control_id);
-									int yoctoActionId=0;
-									BitRoutines.Memcpy(ref yoctoActionId, cmd, idx);
+									int actionId=0;
+									BitRoutines.Memcpy(ref actionId, cmd, idx);
 									idx+=4;
 									set_emergency__out_control_id(out_control_id);
-									SetPropertyActionId(yoctoActionId);
+									SetPropertyActionId(actionId);
 									_action_done_signal.Release();
 									return;
 								}
@@ -406,13 +406,13 @@ namespace Qualevex.RENNETEC
 									// All three coordinates are written before the single signal,
 									// so a reader gets a consistent set.
 									_comp.get_current_positions(out out_x, out out_y, out out_z);
-									int yoctoActionId=0;
-									BitRoutines.Memcpy(ref yoctoActionId, cmd, idx);
+									int actionId=0;
+									BitRoutines.Memcpy(ref actionId, cmd, idx);
 									idx+=4;
 									set_get_current_positions__x(out_x);
 									set_get_current_positions__y(out_y);
 									set_get_current_positions__z(out_z);
-									SetPropertyActionId(yoctoActionId);
+									SetPropertyActionId(actionId);
 									_action_done_signal.Release();
 									return;
 								}
@@ -475,13 +475,13 @@ namespace Qualevex.RENNETEC
 									// All three outputs are written before the action id is
 									// tagged.
 									_comp.get_plate_info(out out_plate_config, out out_wells_x, out out_wells_y);
-									int yoctoActionId=0;
-									BitRoutines.Memcpy(ref yoctoActionId, cmd, idx);
+									int actionId=0;
+									BitRoutines.Memcpy(ref actionId, cmd, idx);
 									idx+=4;
 									set_get_plate_info__plate_config(out_plate_config);
 									set_get_plate_info__wells_x(out_wells_x);
 									set_get_plate_info__wells_y(out_wells_y);
-									SetPropertyActionId(yoctoActionId);
+									SetPropertyActionId(actionId);
 									_action_done_signal.Release();
 									return;
 								}
@@ -490,11 +490,11 @@ namespace Qualevex.RENNETEC
 									int idx=4;
 									string out_plate_configs;
 									_comp.get_all_plate_configs(out out_plate_configs);
-									int yoctoActionId=0;
-									BitRoutines.Memcpy(ref yoctoActionId, cmd, idx);
+									int actionId=0;
+									BitRoutines.Memcpy(ref actionId, cmd, idx);
 									idx+=4;
 									set_get_all_plate_configs__plate_configs(out_plate_configs);
-									SetPropertyActionId(yoctoActionId);
+									SetPropertyActionId(actionId);
 									_action_done_signal.Release();
 									return;
 								}
@@ -508,11 +508,11 @@ namespace Qualevex.RENNETEC
 									int idx=4;
 									int out_at_position;
 									_comp.at_plate_swap_position(out out_at_position);
-									int yoctoActionId=0;
-									BitRoutines.Memcpy(ref yoctoActionId, cmd, idx);
+									int actionId=0;
+									BitRoutines.Memcpy(ref actionId, cmd, idx);
 									idx+=4;
 									set_at_plate_swap_position__at_position(out_at_position);
-									SetPropertyActionId(yoctoActionId);
+									SetPropertyActionId(actionId);
 									_action_done_signal.Release();
 									return;
 								}
@@ -530,11 +530,11 @@ namespace Qualevex.RENNETEC
 									int idx=4;
 									int out_rows;
 									_comp.get_num_plate_rows(out out_rows);
-									int yoctoActionId=0;
-									BitRoutines.Memcpy(ref yoctoActionId, cmd, idx);
+									int actionId=0;
+									BitRoutines.Memcpy(ref actionId, cmd, idx);
 									idx+=4;
 									set_get_num_plate_rows__rows(out_rows);
-									SetPropertyActionId(yoctoActionId);
+									SetPropertyActionId(actionId);
 									_action_done_signal.Release();
 									return;
 								}
@@ -543,11 +543,11 @@ namespace Qualevex.RENNETEC
 									int idx=4;
 									int out_cols;
 									_comp.get_num_plate_cols(out out_cols);
-									int yoctoActionId=0;
-									BitRoutines.Memcpy(ref yoctoActionId, cmd, idx);
+									int actionId=0;
+									BitRoutines.Memcpy(ref actionId, cmd, idx);
 									idx+=4;
 									set_get_num_plate_cols__cols(out_cols);
-									SetPropertyActionId(yoctoActionId);
+									SetPropertyActionId(actionId);
 									_action_done_signal.Release();
 									return;
 								}
@@ -556,11 +556,11 @@ namespace Qualevex.RENNETEC
 									int idx=4;
 									int out_homed;
 									_comp.is_homed(out out_homed);
-									int yoctoActionId=0;
-									BitRoutines.Memcpy(ref yoctoActionId, cmd, idx);
+									int actionId=0;
+									BitRoutines.Memcpy(ref actionId, cmd, idx);
 									idx+=4;
 									set_is_homed__homed(out_homed);
-									SetPropertyActionId(yoctoActionId);
+									SetPropertyActionId(actionId);
 									_action_done_signal.Release();
 									return;
 								}
@@ -569,11 +569,11 @@ namespace Qualevex.RENNETEC
 									int idx=4;
 									int out_value;
 									_comp.get_inhibit_state(out out_value);
-									int yoctoActionId=0;
-									BitRoutines.Memcpy(ref yoctoActionId, cmd, idx);
+									int actionId=0;
+									BitRoutines.Memcpy(ref actionId, cmd, idx);
 									idx+=4;
 									set_get_inhibit_state__value(out_value);
-									SetPropertyActionId(yoctoActionId);
+									SetPropertyActionId(actionId);
 									_action_done_signal.Release();
 									return;
 								}
