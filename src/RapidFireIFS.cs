@@ -226,79 +226,78 @@ namespace Qualevex.RENNETEC
 			: base(name, comp)
 		{
 			// These text command names map to the same ids as the ACTIONS members and the case
-			// labels below. A name whose number disagrees would run a different command on the
-			// text path.
-			_cmdName2Int["is_configure_benchbot_enabled"] = 15;
-			_cmdName2Int["set_data_dir_name"] = 16;
-			_cmdName2Int["get_shared_data_root_dir"] = 17;
-			_cmdName2Int["get_rapidfire_model"] = 18;
-			_cmdName2Int["get_rapidfire_serial"] = 19;
-			_cmdName2Int["get_mass_spec_name"] = 20;
-			_cmdName2Int["get_run_template_dir"] = 21;
-			_cmdName2Int["get_num_plates_completed_for_run"] = 22;
-			_cmdName2Int["get_current_well"] = 23;
-			_cmdName2Int["set_sip_height"] = 24;
-			_cmdName2Int["get_sip_height"] = 25;
-			_cmdName2Int["set_pre_washcycles"] = 26;
-			_cmdName2Int["get_pre_washcycles"] = 27;
-			_cmdName2Int["set_post_washcycles"] = 28;
-			_cmdName2Int["get_post_washcycles"] = 29;
-			_cmdName2Int["set_pumps_initialized"] = 30;
-			_cmdName2Int["set_wbs"] = 31;
-			_cmdName2Int["get_wbs"] = 32;
-			_cmdName2Int["set_synchronize_with_massspec"] = 33;
-			_cmdName2Int["get_synchronize_with_massspec"] = 34;
-			_cmdName2Int["set_use_twister"] = 35;
-			_cmdName2Int["get_use_twister"] = 36;
-			_cmdName2Int["set_plates_between_flushes"] = 37;
-			_cmdName2Int["get_plates_between_flushes"] = 38;
-			_cmdName2Int["set_user_selected_plate_name"] = 39;
-			_cmdName2Int["get_flush_valve_normal_position"] = 40;
-			_cmdName2Int["get_flush_valve_flush_position"] = 41;
-			_cmdName2Int["get_cycle_count"] = 42;
-			_cmdName2Int["reset_cycle_count"] = 43;
-			_cmdName2Int["increment_cycle_counts"] = 44;
-			_cmdName2Int["get_inhibit_message"] = 45;
-			_cmdName2Int["add_sequence"] = 46;
-			_cmdName2Int["add_sequence_method"] = 47;
-			_cmdName2Int["set_standby_after_run"] = 48;
-			_cmdName2Int["get_standby_after_run"] = 49;
-			_cmdName2Int["add_batch_project_abi"] = 50;
-			_cmdName2Int["add_sequence_rfconfig"] = 51;
-			_cmdName2Int["set_sequence_cycle_duration"] = 52;
-			_cmdName2Int["reset_batch_run"] = 53;
-			_cmdName2Int["pause_batch_run"] = 54;
-			_cmdName2Int["stop_batch_run"] = 55;
-			_cmdName2Int["start_batch_run"] = 56;
-			_cmdName2Int["restart_batch_run"] = 57;
-			_cmdName2Int["get_batch_mode"] = 58;
-			_cmdName2Int["get_batch_spec_loaded"] = 59;
-			_cmdName2Int["get_batch_exec_status"] = 60;
-			_cmdName2Int["get_batch_prompt"] = 61;
-			_cmdName2Int["clear_batch_prompt"] = 62;
-			_cmdName2Int["get_error_msg"] = 63;
-			_cmdName2Int["clear_error_msg"] = 64;
-			_cmdName2Int["save_persistent_settings"] = 65;
-			_cmdName2Int["get_number_of_sips"] = 66;
-			_cmdName2Int["set_mass_spec_address"] = 67;
-			_cmdName2Int["set_pump_on_off"] = 68;
-			_cmdName2Int["get_pump_status"] = 69;
-			_cmdName2Int["get_pump_type"] = 70;
-			_cmdName2Int["set_pump_composition"] = 71;
-			_cmdName2Int["get_pump_composition"] = 72;
-			_cmdName2Int["get_pump_mix_status"] = 73;
-			_cmdName2Int["get_pump_pressure"] = 74;
-			_cmdName2Int["set_pump_flow_rate"] = 75;
-			_cmdName2Int["get_pump_flow_rate"] = 76;
-			_cmdName2Int["reset_pump"] = 77;
-			_cmdName2Int["pump_override"] = 78;
-			_cmdName2Int["flush_sipper"] = 79;
-			_cmdName2Int["set_blank_inj"] = 80;
-			_cmdName2Int["get_blank_inj"] = 81;
-			_cmdName2Int["master_request"] = 82;
-			_cmdName2Int["get_ms_integration_type"] = 83;
-			_cmdName2Int["get_current_sequence"] = 84;
-			_cmdName2Int["get_current_method"] = 85;
+			// labels below.
+			_cmdName2Int["is_configure_benchbot_enabled"] = (int)ACTIONS.IS_CONFIGURE_BENCHBOT_ENABLED;
+			_cmdName2Int["set_data_dir_name"] = (int)ACTIONS.SET_DATA_DIR_NAME;
+			_cmdName2Int["get_shared_data_root_dir"] = (int)ACTIONS.GET_SHARED_DATA_ROOT_DIR;
+			_cmdName2Int["get_rapidfire_model"] = (int)ACTIONS.GET_RAPIDFIRE_MODEL;
+			_cmdName2Int["get_rapidfire_serial"] = (int)ACTIONS.GET_RAPIDFIRE_SERIAL;
+			_cmdName2Int["get_mass_spec_name"] = (int)ACTIONS.GET_MASS_SPEC_NAME;
+			_cmdName2Int["get_run_template_dir"] = (int)ACTIONS.GET_RUN_TEMPLATE_DIR;
+			_cmdName2Int["get_num_plates_completed_for_run"] = (int)ACTIONS.GET_NUM_PLATES_COMPLETED_FOR_RUN;
+			_cmdName2Int["get_current_well"] = (int)ACTIONS.GET_CURRENT_WELL;
+			_cmdName2Int["set_sip_height"] = (int)ACTIONS.SET_SIP_HEIGHT;
+			_cmdName2Int["get_sip_height"] = (int)ACTIONS.GET_SIP_HEIGHT;
+			_cmdName2Int["set_pre_washcycles"] = (int)ACTIONS.SET_PRE_WASHCYCLES;
+			_cmdName2Int["get_pre_washcycles"] = (int)ACTIONS.GET_PRE_WASHCYCLES;
+			_cmdName2Int["set_post_washcycles"] = (int)ACTIONS.SET_POST_WASHCYCLES;
+			_cmdName2Int["get_post_washcycles"] = (int)ACTIONS.GET_POST_WASHCYCLES;
+			_cmdName2Int["set_pumps_initialized"] = (int)ACTIONS.SET_PUMPS_INITIALIZED;
+			_cmdName2Int["set_wbs"] = (int)ACTIONS.SET_WBS;
+			_cmdName2Int["get_wbs"] = (int)ACTIONS.GET_WBS;
+			_cmdName2Int["set_synchronize_with_massspec"] = (int)ACTIONS.SET_SYNCHRONIZE_WITH_MASSSPEC;
+			_cmdName2Int["get_synchronize_with_massspec"] = (int)ACTIONS.GET_SYNCHRONIZE_WITH_MASSSPEC;
+			_cmdName2Int["set_use_twister"] = (int)ACTIONS.SET_USE_TWISTER;
+			_cmdName2Int["get_use_twister"] = (int)ACTIONS.GET_USE_TWISTER;
+			_cmdName2Int["set_plates_between_flushes"] = (int)ACTIONS.SET_PLATES_BETWEEN_FLUSHES;
+			_cmdName2Int["get_plates_between_flushes"] = (int)ACTIONS.GET_PLATES_BETWEEN_FLUSHES;
+			_cmdName2Int["set_user_selected_plate_name"] = (int)ACTIONS.SET_USER_SELECTED_PLATE_NAME;
+			_cmdName2Int["get_flush_valve_normal_position"] = (int)ACTIONS.GET_FLUSH_VALVE_NORMAL_POSITION;
+			_cmdName2Int["get_flush_valve_flush_position"] = (int)ACTIONS.GET_FLUSH_VALVE_FLUSH_POSITION;
+			_cmdName2Int["get_cycle_count"] = (int)ACTIONS.GET_CYCLE_COUNT;
+			_cmdName2Int["reset_cycle_count"] = (int)ACTIONS.RESET_CYCLE_COUNT;
+			_cmdName2Int["increment_cycle_counts"] = (int)ACTIONS.INCREMENT_CYCLE_COUNTS;
+			_cmdName2Int["get_inhibit_message"] = (int)ACTIONS.GET_INHIBIT_MESSAGE;
+			_cmdName2Int["add_sequence"] = (int)ACTIONS.ADD_SEQUENCE;
+			_cmdName2Int["add_sequence_method"] = (int)ACTIONS.ADD_SEQUENCE_METHOD;
+			_cmdName2Int["set_standby_after_run"] = (int)ACTIONS.SET_STANDBY_AFTER_RUN;
+			_cmdName2Int["get_standby_after_run"] = (int)ACTIONS.GET_STANDBY_AFTER_RUN;
+			_cmdName2Int["add_batch_project_abi"] = (int)ACTIONS.ADD_BATCH_PROJECT_ABI;
+			_cmdName2Int["add_sequence_rfconfig"] = (int)ACTIONS.ADD_SEQUENCE_RFCONFIG;
+			_cmdName2Int["set_sequence_cycle_duration"] = (int)ACTIONS.SET_SEQUENCE_CYCLE_DURATION;
+			_cmdName2Int["reset_batch_run"] = (int)ACTIONS.RESET_BATCH_RUN;
+			_cmdName2Int["pause_batch_run"] = (int)ACTIONS.PAUSE_BATCH_RUN;
+			_cmdName2Int["stop_batch_run"] = (int)ACTIONS.STOP_BATCH_RUN;
+			_cmdName2Int["start_batch_run"] = (int)ACTIONS.START_BATCH_RUN;
+			_cmdName2Int["restart_batch_run"] = (int)ACTIONS.RESTART_BATCH_RUN;
+			_cmdName2Int["get_batch_mode"] = (int)ACTIONS.GET_BATCH_MODE;
+			_cmdName2Int["get_batch_spec_loaded"] = (int)ACTIONS.GET_BATCH_SPEC_LOADED;
+			_cmdName2Int["get_batch_exec_status"] = (int)ACTIONS.GET_BATCH_EXEC_STATUS;
+			_cmdName2Int["get_batch_prompt"] = (int)ACTIONS.GET_BATCH_PROMPT;
+			_cmdName2Int["clear_batch_prompt"] = (int)ACTIONS.CLEAR_BATCH_PROMPT;
+			_cmdName2Int["get_error_msg"] = (int)ACTIONS.GET_ERROR_MSG;
+			_cmdName2Int["clear_error_msg"] = (int)ACTIONS.CLEAR_ERROR_MSG;
+			_cmdName2Int["save_persistent_settings"] = (int)ACTIONS.SAVE_PERSISTENT_SETTINGS;
+			_cmdName2Int["get_number_of_sips"] = (int)ACTIONS.GET_NUMBER_OF_SIPS;
+			_cmdName2Int["set_mass_spec_address"] = (int)ACTIONS.SET_MASS_SPEC_ADDRESS;
+			_cmdName2Int["set_pump_on_off"] = (int)ACTIONS.SET_PUMP_ON_OFF;
+			_cmdName2Int["get_pump_status"] = (int)ACTIONS.GET_PUMP_STATUS;
+			_cmdName2Int["get_pump_type"] = (int)ACTIONS.GET_PUMP_TYPE;
+			_cmdName2Int["set_pump_composition"] = (int)ACTIONS.SET_PUMP_COMPOSITION;
+			_cmdName2Int["get_pump_composition"] = (int)ACTIONS.GET_PUMP_COMPOSITION;
+			_cmdName2Int["get_pump_mix_status"] = (int)ACTIONS.GET_PUMP_MIX_STATUS;
+			_cmdName2Int["get_pump_pressure"] = (int)ACTIONS.GET_PUMP_PRESSURE;
+			_cmdName2Int["set_pump_flow_rate"] = (int)ACTIONS.SET_PUMP_FLOW_RATE;
+			_cmdName2Int["get_pump_flow_rate"] = (int)ACTIONS.GET_PUMP_FLOW_RATE;
+			_cmdName2Int["reset_pump"] = (int)ACTIONS.RESET_PUMP;
+			_cmdName2Int["pump_override"] = (int)ACTIONS.PUMP_OVERRIDE;
+			_cmdName2Int["flush_sipper"] = (int)ACTIONS.FLUSH_SIPPER;
+			_cmdName2Int["set_blank_inj"] = (int)ACTIONS.SET_BLANK_INJ;
+			_cmdName2Int["get_blank_inj"] = (int)ACTIONS.GET_BLANK_INJ;
+			_cmdName2Int["master_request"] = (int)ACTIONS.MASTER_REQUEST;
+			_cmdName2Int["get_ms_integration_type"] = (int)ACTIONS.GET_MS_INTEGRATION_TYPE;
+			_cmdName2Int["get_current_sequence"] = (int)ACTIONS.GET_CURRENT_SEQUENCE;
+			_cmdName2Int["get_current_method"] = (int)ACTIONS.GET_CURRENT_METHOD;
 			// Result slots are laid out one after another starting from the base class's _offset.
 			// Each field takes the current _offset, and _offset then moves on by that slot's size.
 			// Slot sizes are 4 for int results, 8 for double results and MAXSTRLEN for strings. A
@@ -309,15 +308,15 @@ namespace Qualevex.RENNETEC
 			_get_shared_data_root_dir__dirptr = _offset;
 			// A string slot takes MAXSTRLEN bytes whatever the length of the value written into
 			// it.
-			_offset += global::Qualevex.Utilities.ComponentInterface.MAXSTRLEN;
+			_offset += ComponentInterface.MAXSTRLEN;
 			_get_rapidfire_model__modelptr = _offset;
-			_offset += global::Qualevex.Utilities.ComponentInterface.MAXSTRLEN;
+			_offset += ComponentInterface.MAXSTRLEN;
 			_get_rapidfire_serial__serialptr = _offset;
-			_offset += global::Qualevex.Utilities.ComponentInterface.MAXSTRLEN;
+			_offset += ComponentInterface.MAXSTRLEN;
 			_get_mass_spec_name__nameptr = _offset;
-			_offset += global::Qualevex.Utilities.ComponentInterface.MAXSTRLEN;
+			_offset += ComponentInterface.MAXSTRLEN;
 			_get_run_template_dir__dirptr = _offset;
-			_offset += global::Qualevex.Utilities.ComponentInterface.MAXSTRLEN;
+			_offset += ComponentInterface.MAXSTRLEN;
 			_get_num_plates_completed_for_run__platesptr = _offset;
 			_offset += 4;
 			_get_current_well__rowptr = _offset;
@@ -346,7 +345,7 @@ namespace Qualevex.RENNETEC
 			_get_cycle_count__cycleCountptr = _offset;
 			_offset += 4;
 			_get_inhibit_message__msgptr = _offset;
-			_offset += global::Qualevex.Utilities.ComponentInterface.MAXSTRLEN;
+			_offset += ComponentInterface.MAXSTRLEN;
 			_add_sequence__errptr = _offset;
 			_offset += 4;
 			_get_standby_after_run__standbyptr = _offset;
@@ -366,7 +365,7 @@ namespace Qualevex.RENNETEC
 			_get_batch_prompt__acodeptr = _offset;
 			_offset += 4;
 			_get_error_msg__error_msgptr = _offset;
-			_offset += global::Qualevex.Utilities.ComponentInterface.MAXSTRLEN;
+			_offset += ComponentInterface.MAXSTRLEN;
 			_save_persistent_settings__errptr = _offset;
 			_offset += 4;
 			_get_number_of_sips__num_sipsptr = _offset;
@@ -432,7 +431,7 @@ namespace Qualevex.RENNETEC
 			// The last slot is a string. After this, _offset marks the end of the block used by
 			// this class.
 			_get_current_method__methodptr = _offset;
-			_offset += global::Qualevex.Utilities.ComponentInterface.MAXSTRLEN;
+			_offset += ComponentInterface.MAXSTRLEN;
 			_comp = comp;
 			// Sets the base class queue size. This value is read only by base class code.
 			_qsize = 1000000;
@@ -757,16 +756,16 @@ namespace Qualevex.RENNETEC
 		/// <summary>
 		/// Decodes one binary command. Bytes 2 and 3 hold the command id as a little-endian 16-bit
 		/// value, and the payload starts at byte 4. For a query, the action id is read after all
-		/// input fields. For example, in case 42 the kind is at byte 4 and the action id at byte 8.
+		/// input fields. For example, for GET_CYCLE_COUNT (42) the kind is at byte 4 and the action id at byte 8.
 		/// Set commands carry no action id and get no reply.
 		/// </summary>
 		protected override void process_command_ifs(byte[] cmd)
 		{
 			// Byte 3 is the high byte. For example, bytes 2 = 0x2A and 3 = 0x00 give id 42.
-			short num = (short)((cmd[3] << 8) + cmd[2]);
-			switch (num)
+			short cmdId = (short)((cmd[3] << 8) + cmd[2]);
+			switch (cmdId)
 			{
-			case 15:
+			case (int)ACTIONS.IS_CONFIGURE_BENCHBOT_ENABLED:
 			{
 				// This query has no inputs, so the action id is the first payload field, at byte
 				// 4.
@@ -774,929 +773,929 @@ namespace Qualevex.RENNETEC
 				// The component is called before the action id is read. Reading the id does not
 				// depend on the call's result.
 				_comp.is_configure_benchbot_enabled(out var enabled);
-				int actionId7 = 0;
-				BitRoutines.Memcpy(ref actionId7, cmd, srcOffset);
+				int actionId = 0;
+				BitRoutines.Memcpy(ref actionId, cmd, srcOffset);
 				srcOffset += 4;
 				// The result is written before the action id is published. A waiter that sees its
 				// id in the property block then finds the result already in place.
 				set_is_configure_benchbot_enabled__enabled(enabled);
-				SetPropertyActionId(actionId7);
+				SetPropertyActionId(actionId);
 				// The signal is released last, so the waiting side wakes only after both the
 				// result and the id have been written.
 				_action_done_signal.Release();
 				break;
 			}
-			case 16:
+			case (int)ACTIONS.SET_DATA_DIR_NAME:
 			{
-				int srcOffset9 = 4;
+				int srcOffset = 4;
 				// The string field takes a fixed MAXSTRLEN bytes at byte 4, whatever the length of
 				// the text in it.
-				string dir7 = BitRoutines.GetString(cmd, srcOffset9, global::Qualevex.Utilities.ComponentInterface.MAXSTRLEN);
+				string name = BitRoutines.GetString(cmd, srcOffset, ComponentInterface.MAXSTRLEN);
 				// Moving the offset on after the last field has no effect here. It keeps the
 				// pattern used where more fields follow.
-				srcOffset9 += global::Qualevex.Utilities.ComponentInterface.MAXSTRLEN;
+				srcOffset += ComponentInterface.MAXSTRLEN;
 				// Set commands write nothing to the property block and do not release the signal,
 				// so no caller should wait for them.
-				_comp.set_data_dir_name(dir7);
+				_comp.set_data_dir_name(name);
 				break;
 			}
-			case 17:
+			case (int)ACTIONS.GET_SHARED_DATA_ROOT_DIR:
 			{
-				int srcOffset8 = 4;
-				_comp.get_shared_data_root_dir(out var dir6);
-				int actionId6 = 0;
-				BitRoutines.Memcpy(ref actionId6, cmd, srcOffset8);
-				srcOffset8 += 4;
-				set_get_shared_data_root_dir__dir(dir6);
-				SetPropertyActionId(actionId6);
+				int srcOffset = 4;
+				_comp.get_shared_data_root_dir(out var dir);
+				int actionId = 0;
+				BitRoutines.Memcpy(ref actionId, cmd, srcOffset);
+				srcOffset += 4;
+				set_get_shared_data_root_dir__dir(dir);
+				SetPropertyActionId(actionId);
 				_action_done_signal.Release();
 				break;
 			}
-			case 18:
+			case (int)ACTIONS.GET_RAPIDFIRE_MODEL:
 			{
-				int srcOffset2 = 4;
-				_comp.get_rapidfire_model(out var model2);
-				int actionId2 = 0;
-				BitRoutines.Memcpy(ref actionId2, cmd, srcOffset2);
-				srcOffset2 += 4;
-				set_get_rapidfire_model__model(model2);
-				SetPropertyActionId(actionId2);
+				int srcOffset = 4;
+				_comp.get_rapidfire_model(out var model);
+				int actionId = 0;
+				BitRoutines.Memcpy(ref actionId, cmd, srcOffset);
+				srcOffset += 4;
+				set_get_rapidfire_model__model(model);
+				SetPropertyActionId(actionId);
 				_action_done_signal.Release();
 				break;
 			}
-			case 19:
+			case (int)ACTIONS.GET_RAPIDFIRE_SERIAL:
 			{
-				int srcOffset5 = 4;
-				_comp.get_rapidfire_serial(out var serial4);
-				int actionId4 = 0;
-				BitRoutines.Memcpy(ref actionId4, cmd, srcOffset5);
-				srcOffset5 += 4;
-				set_get_rapidfire_serial__serial(serial4);
-				SetPropertyActionId(actionId4);
+				int srcOffset = 4;
+				_comp.get_rapidfire_serial(out var serial);
+				int actionId = 0;
+				BitRoutines.Memcpy(ref actionId, cmd, srcOffset);
+				srcOffset += 4;
+				set_get_rapidfire_serial__serial(serial);
+				SetPropertyActionId(actionId);
 				_action_done_signal.Release();
 				break;
 			}
-			case 20:
+			case (int)ACTIONS.GET_MASS_SPEC_NAME:
 			{
-				int srcOffset6 = 4;
-				_comp.get_mass_spec_name(out var name3);
-				int actionId5 = 0;
-				BitRoutines.Memcpy(ref actionId5, cmd, srcOffset6);
-				srcOffset6 += 4;
-				set_get_mass_spec_name__name(name3);
-				SetPropertyActionId(actionId5);
+				int srcOffset = 4;
+				_comp.get_mass_spec_name(out var name);
+				int actionId = 0;
+				BitRoutines.Memcpy(ref actionId, cmd, srcOffset);
+				srcOffset += 4;
+				set_get_mass_spec_name__name(name);
+				SetPropertyActionId(actionId);
 				_action_done_signal.Release();
 				break;
 			}
-			case 21:
+			case (int)ACTIONS.GET_RUN_TEMPLATE_DIR:
 			{
-				int srcOffset7 = 4;
-				_comp.get_run_template_dir(out var dir5);
-				int actionId3 = 0;
-				BitRoutines.Memcpy(ref actionId3, cmd, srcOffset7);
-				srcOffset7 += 4;
-				set_get_run_template_dir__dir(dir5);
-				SetPropertyActionId(actionId3);
+				int srcOffset = 4;
+				_comp.get_run_template_dir(out var dir);
+				int actionId = 0;
+				BitRoutines.Memcpy(ref actionId, cmd, srcOffset);
+				srcOffset += 4;
+				set_get_run_template_dir__dir(dir);
+				SetPropertyActionId(actionId);
 				_action_done_signal.Release();
 				break;
 			}
-			case 22:
+			case (int)ACTIONS.GET_NUM_PLATES_COMPLETED_FOR_RUN:
 			{
-				int srcOffset4 = 4;
-				_comp.get_num_plates_completed_for_run(out var plates2);
-				int actionId25 = 0;
-				BitRoutines.Memcpy(ref actionId25, cmd, srcOffset4);
-				srcOffset4 += 4;
-				set_get_num_plates_completed_for_run__plates(plates2);
-				SetPropertyActionId(actionId25);
+				int srcOffset = 4;
+				_comp.get_num_plates_completed_for_run(out var plates);
+				int actionId = 0;
+				BitRoutines.Memcpy(ref actionId, cmd, srcOffset);
+				srcOffset += 4;
+				set_get_num_plates_completed_for_run__plates(plates);
+				SetPropertyActionId(actionId);
 				_action_done_signal.Release();
 				break;
 			}
-			case 23:
+			case (int)ACTIONS.GET_CURRENT_WELL:
 			{
-				int srcOffset13 = 4;
+				int srcOffset = 4;
 				// One call returns both row and column. Both are written before the single action
 				// id, so the pair reaches the reader together.
-				_comp.get_current_well(out var row3, out var col3);
-				int actionId8 = 0;
-				BitRoutines.Memcpy(ref actionId8, cmd, srcOffset13);
-				srcOffset13 += 4;
-				set_get_current_well__row(row3);
-				set_get_current_well__col(col3);
-				SetPropertyActionId(actionId8);
+				_comp.get_current_well(out var row, out var col);
+				int actionId = 0;
+				BitRoutines.Memcpy(ref actionId, cmd, srcOffset);
+				srcOffset += 4;
+				set_get_current_well__row(row);
+				set_get_current_well__col(col);
+				SetPropertyActionId(actionId);
 				_action_done_signal.Release();
 				break;
 			}
-			case 24:
+			case (int)ACTIONS.SET_SIP_HEIGHT:
 			{
-				int srcOffset16 = 4;
-				double height6 = default(double);
+				int srcOffset = 4;
+				double height = default(double);
 				// The height is 8 bytes at byte 4, because the value is a double.
-				BitRoutines.Memcpy(ref height6, cmd, srcOffset16);
-				srcOffset16 += 8;
-				_comp.set_sip_height(height6);
+				BitRoutines.Memcpy(ref height, cmd, srcOffset);
+				srcOffset += 8;
+				_comp.set_sip_height(height);
 				break;
 			}
-			case 25:
+			case (int)ACTIONS.GET_SIP_HEIGHT:
 			{
-				int srcOffset15 = 4;
-				_comp.get_sip_height(out var height5);
-				int actionId23 = 0;
-				BitRoutines.Memcpy(ref actionId23, cmd, srcOffset15);
-				srcOffset15 += 4;
-				set_get_sip_height__height(height5);
-				SetPropertyActionId(actionId23);
+				int srcOffset = 4;
+				_comp.get_sip_height(out var height);
+				int actionId = 0;
+				BitRoutines.Memcpy(ref actionId, cmd, srcOffset);
+				srcOffset += 4;
+				set_get_sip_height__height(height);
+				SetPropertyActionId(actionId);
 				_action_done_signal.Release();
 				break;
 			}
-			case 26:
+			case (int)ACTIONS.SET_PRE_WASHCYCLES:
 			{
-				int srcOffset12 = 4;
-				int pw6 = default(int);
-				BitRoutines.Memcpy(ref pw6, cmd, srcOffset12);
-				srcOffset12 += 4;
-				_comp.set_pre_washcycles(pw6);
+				int srcOffset = 4;
+				int value = default(int);
+				BitRoutines.Memcpy(ref value, cmd, srcOffset);
+				srcOffset += 4;
+				_comp.set_pre_washcycles(value);
 				break;
 			}
-			case 27:
+			case (int)ACTIONS.GET_PRE_WASHCYCLES:
 			{
-				int srcOffset11 = 4;
-				_comp.get_pre_washcycles(out var pw5);
-				int actionId21 = 0;
-				BitRoutines.Memcpy(ref actionId21, cmd, srcOffset11);
-				srcOffset11 += 4;
-				set_get_pre_washcycles__pw(pw5);
-				SetPropertyActionId(actionId21);
+				int srcOffset = 4;
+				_comp.get_pre_washcycles(out var pw);
+				int actionId = 0;
+				BitRoutines.Memcpy(ref actionId, cmd, srcOffset);
+				srcOffset += 4;
+				set_get_pre_washcycles__pw(pw);
+				SetPropertyActionId(actionId);
 				_action_done_signal.Release();
 				break;
 			}
-			case 28:
+			case (int)ACTIONS.SET_POST_WASHCYCLES:
 			{
-				int srcOffset10 = 4;
-				int pw4 = default(int);
-				BitRoutines.Memcpy(ref pw4, cmd, srcOffset10);
-				srcOffset10 += 4;
-				_comp.set_post_washcycles(pw4);
+				int srcOffset = 4;
+				int value = default(int);
+				BitRoutines.Memcpy(ref value, cmd, srcOffset);
+				srcOffset += 4;
+				_comp.set_post_washcycles(value);
 				break;
 			}
-			case 29:
+			case (int)ACTIONS.GET_POST_WASHCYCLES:
 			{
-				int srcOffset17 = 4;
-				_comp.get_post_washcycles(out var pw3);
-				int actionId15 = 0;
-				BitRoutines.Memcpy(ref actionId15, cmd, srcOffset17);
-				srcOffset17 += 4;
-				set_get_post_washcycles__pw(pw3);
-				SetPropertyActionId(actionId15);
+				int srcOffset = 4;
+				_comp.get_post_washcycles(out var pw);
+				int actionId = 0;
+				BitRoutines.Memcpy(ref actionId, cmd, srcOffset);
+				srcOffset += 4;
+				set_get_post_washcycles__pw(pw);
+				SetPropertyActionId(actionId);
 				_action_done_signal.Release();
 				break;
 			}
-			case 30:
+			case (int)ACTIONS.SET_PUMPS_INITIALIZED:
 			{
-				int srcOffset23 = 4;
-				int pump_count3 = default(int);
+				int srcOffset = 4;
+				int value = default(int);
 				// The count is read as a 4-byte int at byte 4.
-				BitRoutines.Memcpy(ref pump_count3, cmd, srcOffset23);
-				srcOffset23 += 4;
-				_comp.set_pumps_initialized(pump_count3);
+				BitRoutines.Memcpy(ref value, cmd, srcOffset);
+				srcOffset += 4;
+				_comp.set_pumps_initialized(value);
 				break;
 			}
-			case 31:
+			case (int)ACTIONS.SET_WBS:
 			{
-				int srcOffset2 = 4;
-				int wbs5 = default(int);
-				BitRoutines.Memcpy(ref wbs5, cmd, srcOffset2);
-				srcOffset2 += 4;
-				_comp.set_wbs(wbs5);
+				int srcOffset = 4;
+				int wbs = default(int);
+				BitRoutines.Memcpy(ref wbs, cmd, srcOffset);
+				srcOffset += 4;
+				_comp.set_wbs(wbs);
 				break;
 			}
-			case 32:
+			case (int)ACTIONS.GET_WBS:
 			{
-				int srcOffset23 = 4;
-				_comp.get_wbs(out var wbs4);
-				int actionId2 = 0;
-				BitRoutines.Memcpy(ref actionId2, cmd, srcOffset23);
-				srcOffset23 += 4;
-				set_get_wbs__wbs(wbs4);
-				SetPropertyActionId(actionId2);
+				int srcOffset = 4;
+				_comp.get_wbs(out var wbs);
+				int actionId = 0;
+				BitRoutines.Memcpy(ref actionId, cmd, srcOffset);
+				srcOffset += 4;
+				set_get_wbs__wbs(wbs);
+				SetPropertyActionId(actionId);
 				_action_done_signal.Release();
 				break;
 			}
-			case 33:
+			case (int)ACTIONS.SET_SYNCHRONIZE_WITH_MASSSPEC:
 			{
-				int srcOffset7 = 4;
-				int usems3 = default(int);
-				BitRoutines.Memcpy(ref usems3, cmd, srcOffset7);
-				srcOffset7 += 4;
-				_comp.set_synchronize_with_massspec(usems3);
+				int srcOffset = 4;
+				int usems = default(int);
+				BitRoutines.Memcpy(ref usems, cmd, srcOffset);
+				srcOffset += 4;
+				_comp.set_synchronize_with_massspec(usems);
 				break;
 			}
-			case 34:
+			case (int)ACTIONS.GET_SYNCHRONIZE_WITH_MASSSPEC:
 			{
-				int srcOffset6 = 4;
-				_comp.get_synchronize_with_massspec(out var usems2);
-				int actionId19 = 0;
-				BitRoutines.Memcpy(ref actionId19, cmd, srcOffset6);
-				srcOffset6 += 4;
-				set_get_synchronize_with_massspec__usems(usems2);
-				SetPropertyActionId(actionId19);
+				int srcOffset = 4;
+				_comp.get_synchronize_with_massspec(out var usems);
+				int actionId = 0;
+				BitRoutines.Memcpy(ref actionId, cmd, srcOffset);
+				srcOffset += 4;
+				set_get_synchronize_with_massspec__usems(usems);
+				SetPropertyActionId(actionId);
 				_action_done_signal.Release();
 				break;
 			}
-			case 35:
+			case (int)ACTIONS.SET_USE_TWISTER:
 			{
-				int srcOffset18 = 4;
-				int use_twister3 = default(int);
-				BitRoutines.Memcpy(ref use_twister3, cmd, srcOffset18);
-				srcOffset18 += 4;
-				_comp.set_use_twister(use_twister3);
+				int srcOffset = 4;
+				int use_twister = default(int);
+				BitRoutines.Memcpy(ref use_twister, cmd, srcOffset);
+				srcOffset += 4;
+				_comp.set_use_twister(use_twister);
 				break;
 			}
-			case 36:
+			case (int)ACTIONS.GET_USE_TWISTER:
 			{
-				int srcOffset26 = 4;
-				_comp.get_use_twister(out var use_twister2);
-				int actionId17 = 0;
-				BitRoutines.Memcpy(ref actionId17, cmd, srcOffset26);
-				srcOffset26 += 4;
-				set_get_use_twister__use_twister(use_twister2);
-				SetPropertyActionId(actionId17);
+				int srcOffset = 4;
+				_comp.get_use_twister(out var use_twister);
+				int actionId = 0;
+				BitRoutines.Memcpy(ref actionId, cmd, srcOffset);
+				srcOffset += 4;
+				set_get_use_twister__use_twister(use_twister);
+				SetPropertyActionId(actionId);
 				_action_done_signal.Release();
 				break;
 			}
-			case 37:
+			case (int)ACTIONS.SET_PLATES_BETWEEN_FLUSHES:
 			{
-				int srcOffset26 = 4;
-				int v3 = default(int);
-				BitRoutines.Memcpy(ref v3, cmd, srcOffset26);
-				srcOffset26 += 4;
-				_comp.set_plates_between_flushes(v3);
+				int srcOffset = 4;
+				int v = default(int);
+				BitRoutines.Memcpy(ref v, cmd, srcOffset);
+				srcOffset += 4;
+				_comp.set_plates_between_flushes(v);
 				break;
 			}
-			case 38:
+			case (int)ACTIONS.GET_PLATES_BETWEEN_FLUSHES:
 			{
-				int srcOffset25 = 4;
-				_comp.get_plates_between_flushes(out var v2);
-				int actionId15 = 0;
-				BitRoutines.Memcpy(ref actionId15, cmd, srcOffset25);
-				srcOffset25 += 4;
-				set_get_plates_between_flushes__v(v2);
-				SetPropertyActionId(actionId15);
+				int srcOffset = 4;
+				_comp.get_plates_between_flushes(out var v);
+				int actionId = 0;
+				BitRoutines.Memcpy(ref actionId, cmd, srcOffset);
+				srcOffset += 4;
+				set_get_plates_between_flushes__v(v);
+				SetPropertyActionId(actionId);
 				_action_done_signal.Release();
 				break;
 			}
-			case 39:
+			case (int)ACTIONS.SET_USER_SELECTED_PLATE_NAME:
 			{
-				int srcOffset3 = 4;
-				string plateName = BitRoutines.GetString(cmd, srcOffset3, global::Qualevex.Utilities.ComponentInterface.MAXSTRLEN);
-				srcOffset3 += global::Qualevex.Utilities.ComponentInterface.MAXSTRLEN;
-				_comp.set_user_selected_plate_name(plateName);
+				int srcOffset = 4;
+				string strPlateName = BitRoutines.GetString(cmd, srcOffset, ComponentInterface.MAXSTRLEN);
+				srcOffset += ComponentInterface.MAXSTRLEN;
+				_comp.set_user_selected_plate_name(strPlateName);
 				break;
 			}
-			case 40:
+			case (int)ACTIONS.GET_FLUSH_VALVE_NORMAL_POSITION:
 			{
-				int srcOffset19 = 4;
-				_comp.get_flush_valve_normal_position(out var p4);
-				int actionId13 = 0;
-				BitRoutines.Memcpy(ref actionId13, cmd, srcOffset19);
-				srcOffset19 += 4;
-				set_get_flush_valve_normal_position__p(p4);
-				SetPropertyActionId(actionId13);
+				int srcOffset = 4;
+				_comp.get_flush_valve_normal_position(out var p);
+				int actionId = 0;
+				BitRoutines.Memcpy(ref actionId, cmd, srcOffset);
+				srcOffset += 4;
+				set_get_flush_valve_normal_position__p(p);
+				SetPropertyActionId(actionId);
 				_action_done_signal.Release();
 				break;
 			}
-			case 41:
+			case (int)ACTIONS.GET_FLUSH_VALVE_FLUSH_POSITION:
 			{
-				int srcOffset20 = 4;
-				_comp.get_flush_valve_flush_position(out var p3);
-				int actionId11 = 0;
-				BitRoutines.Memcpy(ref actionId11, cmd, srcOffset20);
-				srcOffset20 += 4;
-				set_get_flush_valve_flush_position__p(p3);
-				SetPropertyActionId(actionId11);
+				int srcOffset = 4;
+				_comp.get_flush_valve_flush_position(out var p);
+				int actionId = 0;
+				BitRoutines.Memcpy(ref actionId, cmd, srcOffset);
+				srcOffset += 4;
+				set_get_flush_valve_flush_position__p(p);
+				SetPropertyActionId(actionId);
 				_action_done_signal.Release();
 				break;
 			}
-			case 42:
+			case (int)ACTIONS.GET_CYCLE_COUNT:
 			{
-				int srcOffset24 = 4;
+				int srcOffset = 4;
 				// This query takes an input. The kind is at byte 4 and the action id follows at
 				// byte 8, after the input.
-				int cycleCountKind2 = default(int);
-				BitRoutines.Memcpy(ref cycleCountKind2, cmd, srcOffset24);
-				srcOffset24 += 4;
-				_comp.get_cycle_count(cycleCountKind2, out var cycleCount6);
-				int actionId7 = 0;
-				BitRoutines.Memcpy(ref actionId7, cmd, srcOffset24);
-				srcOffset24 += 4;
-				set_get_cycle_count__cycleCount(cycleCount6);
-				SetPropertyActionId(actionId7);
+				int cycleCountKind = default(int);
+				BitRoutines.Memcpy(ref cycleCountKind, cmd, srcOffset);
+				srcOffset += 4;
+				_comp.get_cycle_count(cycleCountKind, out var cycleCount);
+				int actionId = 0;
+				BitRoutines.Memcpy(ref actionId, cmd, srcOffset);
+				srcOffset += 4;
+				set_get_cycle_count__cycleCount(cycleCount);
+				SetPropertyActionId(actionId);
 				_action_done_signal.Release();
 				break;
 			}
-			case 43:
+			case (int)ACTIONS.RESET_CYCLE_COUNT:
 			{
-				int srcOffset22 = 4;
+				int srcOffset = 4;
 				int cycleCountKind = default(int);
-				BitRoutines.Memcpy(ref cycleCountKind, cmd, srcOffset22);
-				srcOffset22 += 4;
+				BitRoutines.Memcpy(ref cycleCountKind, cmd, srcOffset);
+				srcOffset += 4;
 				_comp.reset_cycle_count(cycleCountKind);
 				break;
 			}
 			// No payload is read, so only the id bytes of the message are used.
-			case 44:
+			case (int)ACTIONS.INCREMENT_CYCLE_COUNTS:
 				_comp.increment_cycle_counts();
 				break;
-			case 45:
+			case (int)ACTIONS.GET_INHIBIT_MESSAGE:
 			{
-				int srcOffset21 = 4;
+				int srcOffset = 4;
 				// The inhibit state is at byte 4. The action id is at byte 8.
-				int inhibit_state2 = default(int);
-				BitRoutines.Memcpy(ref inhibit_state2, cmd, srcOffset21);
-				srcOffset21 += 4;
-				_comp.get_inhibit_message(inhibit_state2, out var msg2);
-				int actionId9 = 0;
-				BitRoutines.Memcpy(ref actionId9, cmd, srcOffset21);
-				srcOffset21 += 4;
-				set_get_inhibit_message__msg(msg2);
-				SetPropertyActionId(actionId9);
+				int inhibit_state = default(int);
+				BitRoutines.Memcpy(ref inhibit_state, cmd, srcOffset);
+				srcOffset += 4;
+				_comp.get_inhibit_message(inhibit_state, out var msg);
+				int actionId = 0;
+				BitRoutines.Memcpy(ref actionId, cmd, srcOffset);
+				srcOffset += 4;
+				set_get_inhibit_message__msg(msg);
+				SetPropertyActionId(actionId);
 				_action_done_signal.Release();
 				break;
 			}
-			case 46:
+			case (int)ACTIONS.ADD_SEQUENCE:
 			{
-				int srcOffset22 = 4;
+				int srcOffset = 4;
 				// Layout: plateid at 4; seq_num at 4+MAXSTRLEN; seq at 8+MAXSTRLEN; column at
 				// 8+2*MAXSTRLEN; action id at 12+2*MAXSTRLEN. The sender must pad each string
 				// field to exactly MAXSTRLEN bytes, or every later field shifts.
-				string plateid = BitRoutines.GetString(cmd, srcOffset22, global::Qualevex.Utilities.ComponentInterface.MAXSTRLEN);
-				srcOffset22 += global::Qualevex.Utilities.ComponentInterface.MAXSTRLEN;
+				string plateid = BitRoutines.GetString(cmd, srcOffset, ComponentInterface.MAXSTRLEN);
+				srcOffset += ComponentInterface.MAXSTRLEN;
 				int seq_num = default(int);
-				BitRoutines.Memcpy(ref seq_num, cmd, srcOffset22);
-				srcOffset22 += 4;
-				string seq = BitRoutines.GetString(cmd, srcOffset22, global::Qualevex.Utilities.ComponentInterface.MAXSTRLEN);
-				srcOffset22 += global::Qualevex.Utilities.ComponentInterface.MAXSTRLEN;
-				int column2 = default(int);
-				BitRoutines.Memcpy(ref column2, cmd, srcOffset22);
-				srcOffset22 += 4;
+				BitRoutines.Memcpy(ref seq_num, cmd, srcOffset);
+				srcOffset += 4;
+				string seq = BitRoutines.GetString(cmd, srcOffset, ComponentInterface.MAXSTRLEN);
+				srcOffset += ComponentInterface.MAXSTRLEN;
+				int column = default(int);
+				BitRoutines.Memcpy(ref column, cmd, srcOffset);
+				srcOffset += 4;
 				// The error code from add_sequence is written to the result slot, so the caller
 				// must read that slot to learn whether the call failed.
-				_comp.add_sequence(plateid, seq_num, seq, column2, out var err5);
-				int actionId18 = 0;
-				BitRoutines.Memcpy(ref actionId18, cmd, srcOffset22);
-				srcOffset22 += 4;
-				set_add_sequence__err(err5);
-				SetPropertyActionId(actionId18);
+				_comp.add_sequence(plateid, seq_num, seq, column, out var err);
+				int actionId = 0;
+				BitRoutines.Memcpy(ref actionId, cmd, srcOffset);
+				srcOffset += 4;
+				set_add_sequence__err(err);
+				SetPropertyActionId(actionId);
 				_action_done_signal.Release();
 				break;
 			}
-			case 47:
+			case (int)ACTIONS.ADD_SEQUENCE_METHOD:
 			{
-				int srcOffset19 = 4;
+				int srcOffset = 4;
 				// Layout: plateid at 4; seq_num at 4+MAXSTRLEN; method at 8+MAXSTRLEN. There is no
 				// action id, because nothing is returned.
-				string plateid2 = BitRoutines.GetString(cmd, srcOffset19, global::Qualevex.Utilities.ComponentInterface.MAXSTRLEN);
-				srcOffset19 += global::Qualevex.Utilities.ComponentInterface.MAXSTRLEN;
-				int seq_num2 = default(int);
-				BitRoutines.Memcpy(ref seq_num2, cmd, srcOffset19);
-				srcOffset19 += 4;
-				string method2 = BitRoutines.GetString(cmd, srcOffset19, global::Qualevex.Utilities.ComponentInterface.MAXSTRLEN);
-				srcOffset19 += global::Qualevex.Utilities.ComponentInterface.MAXSTRLEN;
-				_comp.add_sequence_method(plateid2, seq_num2, method2);
+				string plateid = BitRoutines.GetString(cmd, srcOffset, ComponentInterface.MAXSTRLEN);
+				srcOffset += ComponentInterface.MAXSTRLEN;
+				int seq_num = default(int);
+				BitRoutines.Memcpy(ref seq_num, cmd, srcOffset);
+				srcOffset += 4;
+				string method_name = BitRoutines.GetString(cmd, srcOffset, ComponentInterface.MAXSTRLEN);
+				srcOffset += ComponentInterface.MAXSTRLEN;
+				_comp.add_sequence_method(plateid, seq_num, method_name);
 				break;
 			}
-			case 48:
+			case (int)ACTIONS.SET_STANDBY_AFTER_RUN:
 			{
-				int srcOffset14 = 4;
-				int standby2 = default(int);
-				BitRoutines.Memcpy(ref standby2, cmd, srcOffset14);
-				srcOffset14 += 4;
-				_comp.set_standby_after_run(standby2);
+				int srcOffset = 4;
+				int standby = default(int);
+				BitRoutines.Memcpy(ref standby, cmd, srcOffset);
+				srcOffset += 4;
+				_comp.set_standby_after_run(standby);
 				break;
 			}
-			case 49:
+			case (int)ACTIONS.GET_STANDBY_AFTER_RUN:
 			{
-				int srcOffset13 = 4;
+				int srcOffset = 4;
 				_comp.get_standby_after_run(out var standby);
-				int actionId5 = 0;
-				BitRoutines.Memcpy(ref actionId5, cmd, srcOffset13);
-				srcOffset13 += 4;
+				int actionId = 0;
+				BitRoutines.Memcpy(ref actionId, cmd, srcOffset);
+				srcOffset += 4;
 				set_get_standby_after_run__standby(standby);
-				SetPropertyActionId(actionId5);
+				SetPropertyActionId(actionId);
 				_action_done_signal.Release();
 				break;
 			}
-			case 50:
+			case (int)ACTIONS.ADD_BATCH_PROJECT_ABI:
 			{
-				int srcOffset12 = 4;
-				string proj = BitRoutines.GetString(cmd, srcOffset12, global::Qualevex.Utilities.ComponentInterface.MAXSTRLEN);
-				srcOffset12 += global::Qualevex.Utilities.ComponentInterface.MAXSTRLEN;
-				_comp.add_batch_project_abi(proj);
+				int srcOffset = 4;
+				string proj_name = BitRoutines.GetString(cmd, srcOffset, ComponentInterface.MAXSTRLEN);
+				srcOffset += ComponentInterface.MAXSTRLEN;
+				_comp.add_batch_project_abi(proj_name);
 				break;
 			}
-			case 51:
+			case (int)ACTIONS.ADD_SEQUENCE_RFCONFIG:
 			{
-				int srcOffset26 = 4;
+				int srcOffset = 4;
 				// Layout after the plate string: one int, then one double, then two ints, then
 				// twelve doubles. That totals MAXSTRLEN+116 bytes after byte 4. The order must
 				// match the argument order of add_sequence_rfconfig, because every field is read
 				// by position only.
-				string plate_id7 = BitRoutines.GetString(cmd, srcOffset26, global::Qualevex.Utilities.ComponentInterface.MAXSTRLEN);
-				srcOffset26 += global::Qualevex.Utilities.ComponentInterface.MAXSTRLEN;
-				int seq_num3 = default(int);
-				BitRoutines.Memcpy(ref seq_num3, cmd, srcOffset26);
-				srcOffset26 += 4;
-				double angle4 = default(double);
-				BitRoutines.Memcpy(ref angle4, cmd, srcOffset26);
-				srcOffset26 += 8;
-				int posval_after_desalt = default(int);
-				BitRoutines.Memcpy(ref posval_after_desalt, cmd, srcOffset26);
-				srcOffset26 += 4;
-				int posval_return_to_start = default(int);
-				BitRoutines.Memcpy(ref posval_return_to_start, cmd, srcOffset26);
-				srcOffset26 += 4;
-				double B3 = default(double);
-				BitRoutines.Memcpy(ref B3, cmd, srcOffset26);
-				srcOffset26 += 8;
-				double C4 = default(double);
-				BitRoutines.Memcpy(ref C4, cmd, srcOffset26);
-				srcOffset26 += 8;
-				double D3 = default(double);
-				BitRoutines.Memcpy(ref D3, cmd, srcOffset26);
-				srcOffset26 += 8;
-				double Cole2 = default(double);
-				BitRoutines.Memcpy(ref Cole2, cmd, srcOffset26);
-				srcOffset26 += 8;
-				double Cole3 = default(double);
-				BitRoutines.Memcpy(ref Cole3, cmd, srcOffset26);
-				srcOffset26 += 8;
-				double Rev3 = default(double);
-				BitRoutines.Memcpy(ref Rev3, cmd, srcOffset26);
-				srcOffset26 += 8;
-				double Rev4 = default(double);
-				BitRoutines.Memcpy(ref Rev4, cmd, srcOffset26);
-				srcOffset26 += 8;
-				double mM_High3 = default(double);
-				BitRoutines.Memcpy(ref mM_High3, cmd, srcOffset26);
-				srcOffset26 += 8;
-				double mM_Low3 = default(double);
-				BitRoutines.Memcpy(ref mM_Low3, cmd, srcOffset26);
-				srcOffset26 += 8;
-				double MM_High3 = default(double);
-				BitRoutines.Memcpy(ref MM_High3, cmd, srcOffset26);
-				srcOffset26 += 8;
-				double MM_Low3 = default(double);
-				BitRoutines.Memcpy(ref MM_Low3, cmd, srcOffset26);
-				srcOffset26 += 8;
-				double extra3 = default(double);
-				BitRoutines.Memcpy(ref extra3, cmd, srcOffset26);
-				srcOffset26 += 8;
-				_comp.add_sequence_rfconfig(plate_id7, seq_num3, angle4, posval_after_desalt, posval_return_to_start, B3, C4, D3, Cole2, Cole3, Rev3, Rev4, mM_High3, mM_Low3, MM_High3, MM_Low3, extra3);
+				string plate_num = BitRoutines.GetString(cmd, srcOffset, ComponentInterface.MAXSTRLEN);
+				srcOffset += ComponentInterface.MAXSTRLEN;
+				int seq_num = default(int);
+				BitRoutines.Memcpy(ref seq_num, cmd, srcOffset);
+				srcOffset += 4;
+				double sh = default(double);
+				BitRoutines.Memcpy(ref sh, cmd, srcOffset);
+				srcOffset += 8;
+				int wbs = default(int);
+				BitRoutines.Memcpy(ref wbs, cmd, srcOffset);
+				srcOffset += 4;
+				int bi = default(int);
+				BitRoutines.Memcpy(ref bi, cmd, srcOffset);
+				srcOffset += 4;
+				double fr1 = default(double);
+				BitRoutines.Memcpy(ref fr1, cmd, srcOffset);
+				srcOffset += 8;
+				double fr2 = default(double);
+				BitRoutines.Memcpy(ref fr2, cmd, srcOffset);
+				srcOffset += 8;
+				double fr3 = default(double);
+				BitRoutines.Memcpy(ref fr3, cmd, srcOffset);
+				srcOffset += 8;
+				double p1B = default(double);
+				BitRoutines.Memcpy(ref p1B, cmd, srcOffset);
+				srcOffset += 8;
+				double p1C = default(double);
+				BitRoutines.Memcpy(ref p1C, cmd, srcOffset);
+				srcOffset += 8;
+				double p1D = default(double);
+				BitRoutines.Memcpy(ref p1D, cmd, srcOffset);
+				srcOffset += 8;
+				double p2B = default(double);
+				BitRoutines.Memcpy(ref p2B, cmd, srcOffset);
+				srcOffset += 8;
+				double p2C = default(double);
+				BitRoutines.Memcpy(ref p2C, cmd, srcOffset);
+				srcOffset += 8;
+				double p2D = default(double);
+				BitRoutines.Memcpy(ref p2D, cmd, srcOffset);
+				srcOffset += 8;
+				double p3B = default(double);
+				BitRoutines.Memcpy(ref p3B, cmd, srcOffset);
+				srcOffset += 8;
+				double p3C = default(double);
+				BitRoutines.Memcpy(ref p3C, cmd, srcOffset);
+				srcOffset += 8;
+				double p3D = default(double);
+				BitRoutines.Memcpy(ref p3D, cmd, srcOffset);
+				srcOffset += 8;
+				_comp.add_sequence_rfconfig(plate_num, seq_num, sh, wbs, bi, fr1, fr2, fr3, p1B, p1C, p1D, p2B, p2C, p2D, p3B, p3C, p3D);
 				break;
 			}
-			case 52:
+			case (int)ACTIONS.SET_SEQUENCE_CYCLE_DURATION:
 			{
-				int srcOffset25 = 4;
-				// Layout: plate string at 4; then seq_num, cycle_duration and wash_duration as
+				int srcOffset = 4;
+				// Layout: plate string at 4; then seq_num, state and duration as
 				// consecutive 4-byte ints starting at 4+MAXSTRLEN.
-				string plate_id6 = BitRoutines.GetString(cmd, srcOffset25, global::Qualevex.Utilities.ComponentInterface.MAXSTRLEN);
-				srcOffset25 += global::Qualevex.Utilities.ComponentInterface.MAXSTRLEN;
-				int seq_num2 = default(int);
-				BitRoutines.Memcpy(ref seq_num2, cmd, srcOffset25);
-				srcOffset25 += 4;
-				int cycle_duration = default(int);
-				BitRoutines.Memcpy(ref cycle_duration, cmd, srcOffset25);
-				srcOffset25 += 4;
-				int wash_duration = default(int);
-				BitRoutines.Memcpy(ref wash_duration, cmd, srcOffset25);
-				srcOffset25 += 4;
-				_comp.set_sequence_cycle_duration(plate_id6, seq_num2, cycle_duration, wash_duration);
+				string plate_num = BitRoutines.GetString(cmd, srcOffset, ComponentInterface.MAXSTRLEN);
+				srcOffset += ComponentInterface.MAXSTRLEN;
+				int seq_num = default(int);
+				BitRoutines.Memcpy(ref seq_num, cmd, srcOffset);
+				srcOffset += 4;
+				int state = default(int);
+				BitRoutines.Memcpy(ref state, cmd, srcOffset);
+				srcOffset += 4;
+				int duration = default(int);
+				BitRoutines.Memcpy(ref duration, cmd, srcOffset);
+				srcOffset += 4;
+				_comp.set_sequence_cycle_duration(plate_num, seq_num, state, duration);
 				break;
 			}
-			case 53:
+			case (int)ACTIONS.RESET_BATCH_RUN:
 			{
-				int srcOffset8 = 4;
+				int srcOffset = 4;
 				// The error code is reported through the property block like any other query
 				// result.
-				_comp.reset_batch_run(out var err4);
-				int actionId2 = 0;
-				BitRoutines.Memcpy(ref actionId2, cmd, srcOffset8);
-				srcOffset8 += 4;
-				set_reset_batch_run__err(err4);
-				SetPropertyActionId(actionId2);
+				_comp.reset_batch_run(out var err);
+				int actionId = 0;
+				BitRoutines.Memcpy(ref actionId, cmd, srcOffset);
+				srcOffset += 4;
+				set_reset_batch_run__err(err);
+				SetPropertyActionId(actionId);
 				_action_done_signal.Release();
 				break;
 			}
-			case 54:
+			case (int)ACTIONS.PAUSE_BATCH_RUN:
 			{
-				int srcOffset6 = 4;
-				_comp.pause_batch_run(out var err3);
-				int actionId16 = 0;
-				BitRoutines.Memcpy(ref actionId16, cmd, srcOffset6);
-				srcOffset6 += 4;
-				set_pause_batch_run__err(err3);
-				SetPropertyActionId(actionId16);
+				int srcOffset = 4;
+				_comp.pause_batch_run(out var err);
+				int actionId = 0;
+				BitRoutines.Memcpy(ref actionId, cmd, srcOffset);
+				srcOffset += 4;
+				set_pause_batch_run__err(err);
+				SetPropertyActionId(actionId);
 				_action_done_signal.Release();
 				break;
 			}
-			case 55:
+			case (int)ACTIONS.STOP_BATCH_RUN:
 			{
-				int srcOffset5 = 4;
+				int srcOffset = 4;
 				// The int comes first, at byte 4. The end-state string follows at byte 8 and takes
 				// MAXSTRLEN bytes.
-				int restart_action = default(int);
-				BitRoutines.Memcpy(ref restart_action, cmd, srcOffset5);
-				srcOffset5 += 4;
-				string endstate = BitRoutines.GetString(cmd, srcOffset5, global::Qualevex.Utilities.ComponentInterface.MAXSTRLEN);
-				srcOffset5 += global::Qualevex.Utilities.ComponentInterface.MAXSTRLEN;
-				_comp.stop_batch_run(restart_action, endstate);
+				int abnormal = default(int);
+				BitRoutines.Memcpy(ref abnormal, cmd, srcOffset);
+				srcOffset += 4;
+				string err_msg = BitRoutines.GetString(cmd, srcOffset, ComponentInterface.MAXSTRLEN);
+				srcOffset += ComponentInterface.MAXSTRLEN;
+				_comp.stop_batch_run(abnormal, err_msg);
 				break;
 			}
-			case 56:
+			case (int)ACTIONS.START_BATCH_RUN:
 			{
-				int srcOffset13 = 4;
+				int srcOffset = 4;
 				// Mode, start row and start column are 4-byte ints at bytes 4, 8 and 12. The
 				// action id is at byte 16.
-				int mode3 = default(int);
-				BitRoutines.Memcpy(ref mode3, cmd, srcOffset13);
-				srcOffset13 += 4;
+				int mode = default(int);
+				BitRoutines.Memcpy(ref mode, cmd, srcOffset);
+				srcOffset += 4;
 				int start_r = default(int);
-				BitRoutines.Memcpy(ref start_r, cmd, srcOffset13);
-				srcOffset13 += 4;
+				BitRoutines.Memcpy(ref start_r, cmd, srcOffset);
+				srcOffset += 4;
 				int start_c = default(int);
-				BitRoutines.Memcpy(ref start_c, cmd, srcOffset13);
-				srcOffset13 += 4;
-				_comp.start_batch_run(mode3, start_r, start_c, out var err5);
-				int actionId11 = 0;
-				BitRoutines.Memcpy(ref actionId11, cmd, srcOffset13);
-				srcOffset13 += 4;
-				set_start_batch_run__err(err5);
-				SetPropertyActionId(actionId11);
+				BitRoutines.Memcpy(ref start_c, cmd, srcOffset);
+				srcOffset += 4;
+				_comp.start_batch_run(mode, start_r, start_c, out var err);
+				int actionId = 0;
+				BitRoutines.Memcpy(ref actionId, cmd, srcOffset);
+				srcOffset += 4;
+				set_start_batch_run__err(err);
+				SetPropertyActionId(actionId);
 				_action_done_signal.Release();
 				break;
 			}
 			// Restart carries no payload and returns nothing.
-			case 57:
+			case (int)ACTIONS.RESTART_BATCH_RUN:
 				_comp.restart_batch_run();
 				break;
-			case 58:
+			case (int)ACTIONS.GET_BATCH_MODE:
 			{
-				int srcOffset23 = 4;
-				_comp.get_batch_mode(out var mode2);
-				int actionId13 = 0;
-				BitRoutines.Memcpy(ref actionId13, cmd, srcOffset23);
-				srcOffset23 += 4;
-				set_get_batch_mode__mode(mode2);
-				SetPropertyActionId(actionId13);
+				int srcOffset = 4;
+				_comp.get_batch_mode(out var mode);
+				int actionId = 0;
+				BitRoutines.Memcpy(ref actionId, cmd, srcOffset);
+				srcOffset += 4;
+				set_get_batch_mode__mode(mode);
+				SetPropertyActionId(actionId);
 				_action_done_signal.Release();
 				break;
 			}
-			case 59:
+			case (int)ACTIONS.GET_BATCH_SPEC_LOADED:
 			{
-				int srcOffset19 = 4;
-				_comp.get_batch_spec_loaded(out var ld3);
-				int actionId11 = 0;
-				BitRoutines.Memcpy(ref actionId11, cmd, srcOffset19);
-				srcOffset19 += 4;
-				set_get_batch_spec_loaded__ld(ld3);
-				SetPropertyActionId(actionId11);
+				int srcOffset = 4;
+				_comp.get_batch_spec_loaded(out var ld);
+				int actionId = 0;
+				BitRoutines.Memcpy(ref actionId, cmd, srcOffset);
+				srcOffset += 4;
+				set_get_batch_spec_loaded__ld(ld);
+				SetPropertyActionId(actionId);
 				_action_done_signal.Release();
 				break;
 			}
-			case 60:
+			case (int)ACTIONS.GET_BATCH_EXEC_STATUS:
 			{
-				int srcOffset25 = 4;
-				_comp.get_batch_exec_status(out var state2);
-				int actionId17 = 0;
-				BitRoutines.Memcpy(ref actionId17, cmd, srcOffset25);
-				srcOffset25 += 4;
-				set_get_batch_exec_status__state(state2);
-				SetPropertyActionId(actionId17);
+				int srcOffset = 4;
+				_comp.get_batch_exec_status(out var state);
+				int actionId = 0;
+				BitRoutines.Memcpy(ref actionId, cmd, srcOffset);
+				srcOffset += 4;
+				set_get_batch_exec_status__state(state);
+				SetPropertyActionId(actionId);
 				_action_done_signal.Release();
 				break;
 			}
-			case 61:
+			case (int)ACTIONS.GET_BATCH_PROMPT:
 			{
-				int srcOffset24 = 4;
-				_comp.get_batch_prompt(out var acode2);
-				int actionId16 = 0;
-				BitRoutines.Memcpy(ref actionId16, cmd, srcOffset24);
-				srcOffset24 += 4;
-				set_get_batch_prompt__acode(acode2);
-				SetPropertyActionId(actionId16);
+				int srcOffset = 4;
+				_comp.get_batch_prompt(out var acode);
+				int actionId = 0;
+				BitRoutines.Memcpy(ref actionId, cmd, srcOffset);
+				srcOffset += 4;
+				set_get_batch_prompt__acode(acode);
+				SetPropertyActionId(actionId);
 				_action_done_signal.Release();
 				break;
 			}
-			case 62:
+			case (int)ACTIONS.CLEAR_BATCH_PROMPT:
 				_comp.clear_batch_prompt();
 				break;
-			case 63:
+			case (int)ACTIONS.GET_ERROR_MSG:
 			{
-				int srcOffset22 = 4;
-				_comp.get_error_msg(out var error_msg2);
-				int actionId14 = 0;
-				BitRoutines.Memcpy(ref actionId14, cmd, srcOffset22);
-				srcOffset22 += 4;
-				set_get_error_msg__error_msg(error_msg2);
-				SetPropertyActionId(actionId14);
+				int srcOffset = 4;
+				_comp.get_error_msg(out var error_msg);
+				int actionId = 0;
+				BitRoutines.Memcpy(ref actionId, cmd, srcOffset);
+				srcOffset += 4;
+				set_get_error_msg__error_msg(error_msg);
+				SetPropertyActionId(actionId);
 				_action_done_signal.Release();
 				break;
 			}
-			case 64:
+			case (int)ACTIONS.CLEAR_ERROR_MSG:
 				_comp.clear_error_msg();
 				break;
-			case 65:
+			case (int)ACTIONS.SAVE_PERSISTENT_SETTINGS:
 			{
-				int srcOffset21 = 4;
-				_comp.save_persistent_settings(out var err4);
-				int actionId12 = 0;
-				BitRoutines.Memcpy(ref actionId12, cmd, srcOffset21);
-				srcOffset21 += 4;
-				set_save_persistent_settings__err(err4);
-				SetPropertyActionId(actionId12);
+				int srcOffset = 4;
+				_comp.save_persistent_settings(out var err);
+				int actionId = 0;
+				BitRoutines.Memcpy(ref actionId, cmd, srcOffset);
+				srcOffset += 4;
+				set_save_persistent_settings__err(err);
+				SetPropertyActionId(actionId);
 				_action_done_signal.Release();
 				break;
 			}
-			case 66:
+			case (int)ACTIONS.GET_NUMBER_OF_SIPS:
 			{
-				int srcOffset20 = 4;
-				_comp.get_number_of_sips(out var num_sips2);
-				int actionId10 = 0;
-				BitRoutines.Memcpy(ref actionId10, cmd, srcOffset20);
-				srcOffset20 += 4;
-				set_get_number_of_sips__num_sips(num_sips2);
-				SetPropertyActionId(actionId10);
+				int srcOffset = 4;
+				_comp.get_number_of_sips(out var num_sips);
+				int actionId = 0;
+				BitRoutines.Memcpy(ref actionId, cmd, srcOffset);
+				srcOffset += 4;
+				set_get_number_of_sips__num_sips(num_sips);
+				SetPropertyActionId(actionId);
 				_action_done_signal.Release();
 				break;
 			}
-			case 67:
+			case (int)ACTIONS.SET_MASS_SPEC_ADDRESS:
 			{
-				int srcOffset9 = 4;
+				int srcOffset = 4;
 				// The address string is at 4. The port is a 4-byte int at 4+MAXSTRLEN.
-				string massspec_address = BitRoutines.GetString(cmd, srcOffset9, global::Qualevex.Utilities.ComponentInterface.MAXSTRLEN);
-				srcOffset9 += global::Qualevex.Utilities.ComponentInterface.MAXSTRLEN;
-				int endpoint_port = default(int);
-				BitRoutines.Memcpy(ref endpoint_port, cmd, srcOffset9);
-				srcOffset9 += 4;
-				_comp.set_mass_spec_address(massspec_address, endpoint_port);
+				string ipaddr = BitRoutines.GetString(cmd, srcOffset, ComponentInterface.MAXSTRLEN);
+				srcOffset += ComponentInterface.MAXSTRLEN;
+				int port = default(int);
+				BitRoutines.Memcpy(ref port, cmd, srcOffset);
+				srcOffset += 4;
+				_comp.set_mass_spec_address(ipaddr, port);
 				break;
 			}
-			case 68:
+			case (int)ACTIONS.SET_PUMP_ON_OFF:
 			{
-				int srcOffset3 = 4;
+				int srcOffset = 4;
 				// The four pump states are consecutive 4-byte ints at bytes 4, 8, 12 and 16.
-				int p1_state = default(int);
-				BitRoutines.Memcpy(ref p1_state, cmd, srcOffset3);
-				srcOffset3 += 4;
-				int p2_state = default(int);
-				BitRoutines.Memcpy(ref p2_state, cmd, srcOffset3);
-				srcOffset3 += 4;
-				int p3_state = default(int);
-				BitRoutines.Memcpy(ref p3_state, cmd, srcOffset3);
-				srcOffset3 += 4;
-				int p4_state = default(int);
-				BitRoutines.Memcpy(ref p4_state, cmd, srcOffset3);
-				srcOffset3 += 4;
-				_comp.set_pump_on_off(p1_state, p2_state, p3_state, p4_state);
+				int p1 = default(int);
+				BitRoutines.Memcpy(ref p1, cmd, srcOffset);
+				srcOffset += 4;
+				int p2 = default(int);
+				BitRoutines.Memcpy(ref p2, cmd, srcOffset);
+				srcOffset += 4;
+				int p3 = default(int);
+				BitRoutines.Memcpy(ref p3, cmd, srcOffset);
+				srcOffset += 4;
+				int p4 = default(int);
+				BitRoutines.Memcpy(ref p4, cmd, srcOffset);
+				srcOffset += 4;
+				_comp.set_pump_on_off(p1, p2, p3, p4);
 				break;
 			}
-			case 69:
+			case (int)ACTIONS.GET_PUMP_STATUS:
 			{
-				int srcOffset18 = 4;
+				int srcOffset = 4;
 				// Outputs are written to slots p1 to p4 in the same order the component returns
 				// them.
-				_comp.get_pump_status(out var p16, out var p15, out var p14, out var p13);
-				int actionId6 = 0;
-				BitRoutines.Memcpy(ref actionId6, cmd, srcOffset18);
-				srcOffset18 += 4;
-				set_get_pump_status__p1(p16);
-				set_get_pump_status__p2(p15);
-				set_get_pump_status__p3(p14);
-				set_get_pump_status__p4(p13);
-				SetPropertyActionId(actionId6);
+				_comp.get_pump_status(out var p1, out var p2, out var p3, out var p4);
+				int actionId = 0;
+				BitRoutines.Memcpy(ref actionId, cmd, srcOffset);
+				srcOffset += 4;
+				set_get_pump_status__p1(p1);
+				set_get_pump_status__p2(p2);
+				set_get_pump_status__p3(p3);
+				set_get_pump_status__p4(p4);
+				SetPropertyActionId(actionId);
 				_action_done_signal.Release();
 				break;
 			}
-			case 70:
+			case (int)ACTIONS.GET_PUMP_TYPE:
 			{
-				int srcOffset17 = 4;
-				_comp.get_pump_type(out var p12, out var p11, out var p10);
-				int actionId14 = 0;
-				BitRoutines.Memcpy(ref actionId14, cmd, srcOffset17);
-				srcOffset17 += 4;
-				set_get_pump_type__p1(p12);
-				set_get_pump_type__p2(p11);
-				set_get_pump_type__p3(p10);
-				SetPropertyActionId(actionId14);
+				int srcOffset = 4;
+				_comp.get_pump_type(out var p1, out var p2, out var p3);
+				int actionId = 0;
+				BitRoutines.Memcpy(ref actionId, cmd, srcOffset);
+				srcOffset += 4;
+				set_get_pump_type__p1(p1);
+				set_get_pump_type__p2(p2);
+				set_get_pump_type__p3(p3);
+				SetPropertyActionId(actionId);
 				_action_done_signal.Release();
 				break;
 			}
-			case 71:
+			case (int)ACTIONS.SET_PUMP_COMPOSITION:
 			{
-				int srcOffset16 = 4;
+				int srcOffset = 4;
 				// Nine doubles at bytes 4 to 75, in the order p1B, p1C, p1D, p2B, p2C, p2D, p3B,
 				// p3C, p3D. This is the same order the nine result slots are laid out in the
 				// constructor.
 				double p1B = default(double);
-				BitRoutines.Memcpy(ref p1B, cmd, srcOffset16);
-				srcOffset16 += 8;
+				BitRoutines.Memcpy(ref p1B, cmd, srcOffset);
+				srcOffset += 8;
 				double p1C = default(double);
-				BitRoutines.Memcpy(ref p1C, cmd, srcOffset16);
-				srcOffset16 += 8;
+				BitRoutines.Memcpy(ref p1C, cmd, srcOffset);
+				srcOffset += 8;
 				double p1D = default(double);
-				BitRoutines.Memcpy(ref p1D, cmd, srcOffset16);
-				srcOffset16 += 8;
+				BitRoutines.Memcpy(ref p1D, cmd, srcOffset);
+				srcOffset += 8;
 				double p2B = default(double);
-				BitRoutines.Memcpy(ref p2B, cmd, srcOffset16);
-				srcOffset16 += 8;
+				BitRoutines.Memcpy(ref p2B, cmd, srcOffset);
+				srcOffset += 8;
 				double p2C = default(double);
-				BitRoutines.Memcpy(ref p2C, cmd, srcOffset16);
-				srcOffset16 += 8;
+				BitRoutines.Memcpy(ref p2C, cmd, srcOffset);
+				srcOffset += 8;
 				double p2D = default(double);
-				BitRoutines.Memcpy(ref p2D, cmd, srcOffset16);
-				srcOffset16 += 8;
+				BitRoutines.Memcpy(ref p2D, cmd, srcOffset);
+				srcOffset += 8;
 				double p3B = default(double);
-				BitRoutines.Memcpy(ref p3B, cmd, srcOffset16);
-				srcOffset16 += 8;
+				BitRoutines.Memcpy(ref p3B, cmd, srcOffset);
+				srcOffset += 8;
 				double p3C = default(double);
-				BitRoutines.Memcpy(ref p3C, cmd, srcOffset16);
-				srcOffset16 += 8;
+				BitRoutines.Memcpy(ref p3C, cmd, srcOffset);
+				srcOffset += 8;
 				double p3D = default(double);
-				BitRoutines.Memcpy(ref p3D, cmd, srcOffset16);
-				srcOffset16 += 8;
+				BitRoutines.Memcpy(ref p3D, cmd, srcOffset);
+				srcOffset += 8;
 				_comp.set_pump_composition(p1B, p1C, p1D, p2B, p2C, p2D, p3B, p3C, p3D);
 				break;
 			}
-			case 72:
+			case (int)ACTIONS.GET_PUMP_COMPOSITION:
 			{
-				int srcOffset15 = 4;
+				int srcOffset = 4;
 				// All nine values are written before the action id is set, so a reader never sees
 				// a mix of old and new values for a request it matched.
-				_comp.get_pump_composition(out var p1B2, out var p1C2, out var p1D2, out var p2B2, out var p2C2, out var p2D2, out var p3B2, out var p3C2, out var p3D2);
-				int actionId12 = 0;
-				BitRoutines.Memcpy(ref actionId12, cmd, srcOffset15);
-				srcOffset15 += 4;
-				set_get_pump_composition__p1B(p1B2);
-				set_get_pump_composition__p1C(p1C2);
-				set_get_pump_composition__p1D(p1D2);
-				set_get_pump_composition__p2B(p2B2);
-				set_get_pump_composition__p2C(p2C2);
-				set_get_pump_composition__p2D(p2D2);
-				set_get_pump_composition__p3B(p3B2);
-				set_get_pump_composition__p3C(p3C2);
-				set_get_pump_composition__p3D(p3D2);
-				SetPropertyActionId(actionId12);
+				_comp.get_pump_composition(out var p1B, out var p1C, out var p1D, out var p2B, out var p2C, out var p2D, out var p3B, out var p3C, out var p3D);
+				int actionId = 0;
+				BitRoutines.Memcpy(ref actionId, cmd, srcOffset);
+				srcOffset += 4;
+				set_get_pump_composition__p1B(p1B);
+				set_get_pump_composition__p1C(p1C);
+				set_get_pump_composition__p1D(p1D);
+				set_get_pump_composition__p2B(p2B);
+				set_get_pump_composition__p2C(p2C);
+				set_get_pump_composition__p2D(p2D);
+				set_get_pump_composition__p3B(p3B);
+				set_get_pump_composition__p3C(p3C);
+				set_get_pump_composition__p3D(p3D);
+				SetPropertyActionId(actionId);
 				_action_done_signal.Release();
 				break;
 			}
-			case 73:
+			case (int)ACTIONS.GET_PUMP_MIX_STATUS:
 			{
-				int srcOffset14 = 4;
-				_comp.get_pump_mix_status(out var inj_no2, out var inj_count2);
-				int actionId10 = 0;
-				BitRoutines.Memcpy(ref actionId10, cmd, srcOffset14);
-				srcOffset14 += 4;
-				set_get_pump_mix_status__inj_no(inj_no2);
-				set_get_pump_mix_status__inj_count(inj_count2);
-				SetPropertyActionId(actionId10);
+				int srcOffset = 4;
+				_comp.get_pump_mix_status(out var inj_no, out var inj_count);
+				int actionId = 0;
+				BitRoutines.Memcpy(ref actionId, cmd, srcOffset);
+				srcOffset += 4;
+				set_get_pump_mix_status__inj_no(inj_no);
+				set_get_pump_mix_status__inj_count(inj_count);
+				SetPropertyActionId(actionId);
 				_action_done_signal.Release();
 				break;
 			}
-			case 74:
+			case (int)ACTIONS.GET_PUMP_PRESSURE:
 			{
-				int srcOffset13 = 4;
+				int srcOffset = 4;
 				_comp.get_pump_pressure(out var p1, out var p2, out var p3);
-				int actionId8 = 0;
-				BitRoutines.Memcpy(ref actionId8, cmd, srcOffset13);
-				srcOffset13 += 4;
+				int actionId = 0;
+				BitRoutines.Memcpy(ref actionId, cmd, srcOffset);
+				srcOffset += 4;
 				set_get_pump_pressure__p1(p1);
 				set_get_pump_pressure__p2(p2);
 				set_get_pump_pressure__p3(p3);
-				SetPropertyActionId(actionId8);
+				SetPropertyActionId(actionId);
 				_action_done_signal.Release();
 				break;
 			}
-			case 75:
+			case (int)ACTIONS.SET_PUMP_FLOW_RATE:
 			{
-				int srcOffset12 = 4;
+				int srcOffset = 4;
 				// Three doubles at bytes 4, 12 and 20, one per pump.
 				double p1 = default(double);
-				BitRoutines.Memcpy(ref p1, cmd, srcOffset12);
-				srcOffset12 += 8;
+				BitRoutines.Memcpy(ref p1, cmd, srcOffset);
+				srcOffset += 8;
 				double p2 = default(double);
-				BitRoutines.Memcpy(ref p2, cmd, srcOffset12);
-				srcOffset12 += 8;
+				BitRoutines.Memcpy(ref p2, cmd, srcOffset);
+				srcOffset += 8;
 				double p3 = default(double);
-				BitRoutines.Memcpy(ref p3, cmd, srcOffset12);
-				srcOffset12 += 8;
+				BitRoutines.Memcpy(ref p3, cmd, srcOffset);
+				srcOffset += 8;
 				_comp.set_pump_flow_rate(p1, p2, p3);
 				break;
 			}
-			case 76:
+			case (int)ACTIONS.GET_PUMP_FLOW_RATE:
 			{
-				int srcOffset11 = 4;
+				int srcOffset = 4;
 				_comp.get_pump_flow_rate(out var p1, out var p2, out var p3);
-				int actionId22 = 0;
-				BitRoutines.Memcpy(ref actionId22, cmd, srcOffset11);
-				srcOffset11 += 4;
+				int actionId = 0;
+				BitRoutines.Memcpy(ref actionId, cmd, srcOffset);
+				srcOffset += 4;
 				set_get_pump_flow_rate__p1(p1);
 				set_get_pump_flow_rate__p2(p2);
 				set_get_pump_flow_rate__p3(p3);
-				SetPropertyActionId(actionId22);
+				SetPropertyActionId(actionId);
 				_action_done_signal.Release();
 				break;
 			}
-			case 77:
+			case (int)ACTIONS.RESET_PUMP:
 			{
-				int srcOffset17 = 4;
-				int pump3 = default(int);
-				BitRoutines.Memcpy(ref pump3, cmd, srcOffset17);
-				srcOffset17 += 4;
-				_comp.reset_pump(pump3);
+				int srcOffset = 4;
+				int pid = default(int);
+				BitRoutines.Memcpy(ref pid, cmd, srcOffset);
+				srcOffset += 4;
+				_comp.reset_pump(pid);
 				break;
 			}
-			case 78:
+			case (int)ACTIONS.PUMP_OVERRIDE:
 			{
-				int srcOffset15 = 4;
-				int pump2 = default(int);
-				BitRoutines.Memcpy(ref pump2, cmd, srcOffset15);
-				srcOffset15 += 4;
-				_comp.pump_override(pump2);
+				int srcOffset = 4;
+				int onoff = default(int);
+				BitRoutines.Memcpy(ref onoff, cmd, srcOffset);
+				srcOffset += 4;
+				_comp.pump_override(onoff);
 				break;
 			}
-			case 79:
+			case (int)ACTIONS.FLUSH_SIPPER:
 				_comp.flush_sipper();
 				break;
-			case 80:
+			case (int)ACTIONS.SET_BLANK_INJ:
 			{
-				int srcOffset23 = 4;
-				int blankCount = default(int);
-				BitRoutines.Memcpy(ref blankCount, cmd, srcOffset23);
-				srcOffset23 += 4;
-				_comp.set_blank_inj(blankCount);
+				int srcOffset = 4;
+				int num = default(int);
+				BitRoutines.Memcpy(ref num, cmd, srcOffset);
+				srcOffset += 4;
+				_comp.set_blank_inj(num);
 				break;
 			}
-			case 81:
+			case (int)ACTIONS.GET_BLANK_INJ:
 			{
-				int srcOffset22 = 4;
-				_comp.get_blank_inj(out var num2);
-				int actionId3 = 0;
-				BitRoutines.Memcpy(ref actionId3, cmd, srcOffset22);
-				srcOffset22 += 4;
-				set_get_blank_inj__num(num2);
-				SetPropertyActionId(actionId3);
+				int srcOffset = 4;
+				_comp.get_blank_inj(out var num);
+				int actionId = 0;
+				BitRoutines.Memcpy(ref actionId, cmd, srcOffset);
+				srcOffset += 4;
+				set_get_blank_inj__num(num);
+				SetPropertyActionId(actionId);
 				_action_done_signal.Release();
 				break;
 			}
-			case 82:
+			case (int)ACTIONS.MASTER_REQUEST:
 			{
-				int srcOffset21 = 4;
+				int srcOffset = 4;
 				// The address string is at 4, and the action id follows at 4+MAXSTRLEN.
-				string this_ip = BitRoutines.GetString(cmd, srcOffset21, global::Qualevex.Utilities.ComponentInterface.MAXSTRLEN);
-				srcOffset21 += global::Qualevex.Utilities.ComponentInterface.MAXSTRLEN;
-				_comp.master_request(this_ip, out var granted);
-				int actionId7 = 0;
-				BitRoutines.Memcpy(ref actionId7, cmd, srcOffset21);
-				srcOffset21 += 4;
+				string ipaddr = BitRoutines.GetString(cmd, srcOffset, ComponentInterface.MAXSTRLEN);
+				srcOffset += ComponentInterface.MAXSTRLEN;
+				_comp.master_request(ipaddr, out var granted);
+				int actionId = 0;
+				BitRoutines.Memcpy(ref actionId, cmd, srcOffset);
+				srcOffset += 4;
 				// The granted flag is only visible once the action id below is published.
 				set_master_request__granted(granted);
-				SetPropertyActionId(actionId7);
+				SetPropertyActionId(actionId);
 				_action_done_signal.Release();
 				break;
 			}
-			case 83:
+			case (int)ACTIONS.GET_MS_INTEGRATION_TYPE:
 			{
-				int srcOffset20 = 4;
-				_comp.get_ms_integration_type(out var tp2);
-				int actionId5 = 0;
-				BitRoutines.Memcpy(ref actionId5, cmd, srcOffset20);
-				srcOffset20 += 4;
-				set_get_ms_integration_type__tp(tp2);
-				SetPropertyActionId(actionId5);
+				int srcOffset = 4;
+				_comp.get_ms_integration_type(out var tp);
+				int actionId = 0;
+				BitRoutines.Memcpy(ref actionId, cmd, srcOffset);
+				srcOffset += 4;
+				set_get_ms_integration_type__tp(tp);
+				SetPropertyActionId(actionId);
 				_action_done_signal.Release();
 				break;
 			}
-			case 84:
+			case (int)ACTIONS.GET_CURRENT_SEQUENCE:
 			{
-				int srcOffset25 = 4;
-				_comp.get_current_sequence(out var seq2);
-				int actionId15 = 0;
-				BitRoutines.Memcpy(ref actionId15, cmd, srcOffset25);
-				srcOffset25 += 4;
-				set_get_current_sequence__seq(seq2);
-				SetPropertyActionId(actionId15);
+				int srcOffset = 4;
+				_comp.get_current_sequence(out var seq);
+				int actionId = 0;
+				BitRoutines.Memcpy(ref actionId, cmd, srcOffset);
+				srcOffset += 4;
+				set_get_current_sequence__seq(seq);
+				SetPropertyActionId(actionId);
 				_action_done_signal.Release();
 				break;
 			}
-			case 85:
+			case (int)ACTIONS.GET_CURRENT_METHOD:
 			{
-				int srcOffset24 = 4;
+				int srcOffset = 4;
 				_comp.get_current_method(out var method);
-				int actionId12 = 0;
-				BitRoutines.Memcpy(ref actionId12, cmd, srcOffset24);
-				srcOffset24 += 4;
+				int actionId = 0;
+				BitRoutines.Memcpy(ref actionId, cmd, srcOffset);
+				srcOffset += 4;
 				set_get_current_method__method(method);
-				SetPropertyActionId(actionId12);
+				SetPropertyActionId(actionId);
 				_action_done_signal.Release();
 				break;
 			}
@@ -1724,271 +1723,269 @@ namespace Qualevex.RENNETEC
 			{
 			// Each text case calls the same component method as the binary case with the same id.
 			// The two paths differ only in how arguments arrive and results leave.
-			case 15:
-				_comp.is_configure_benchbot_enabled(out var enabled5);
-				resp = IFName + " is_configure_benchbot_enabled <enabled>=" + enabled5;
+			case (int)ACTIONS.IS_CONFIGURE_BENCHBOT_ENABLED:
+				_comp.is_configure_benchbot_enabled(out var is_configure_benchbot_enabled__enabled);
+				resp = IFName + " is_configure_benchbot_enabled <enabled>=" + is_configure_benchbot_enabled__enabled;
 				break;
-			case 16:
+			case (int)ACTIONS.SET_DATA_DIR_NAME:
 				_comp.set_data_dir_name(cmd.Params[0].Str);
 				break;
-			case 17:
-				_comp.get_shared_data_root_dir(out var dir4);
-				resp = IFName + " get_shared_data_root_dir <dir>=\"" + dir4 + "\"";
+			case (int)ACTIONS.GET_SHARED_DATA_ROOT_DIR:
+				_comp.get_shared_data_root_dir(out var get_shared_data_root_dir__dir);
+				resp = IFName + " get_shared_data_root_dir <dir>=\"" + get_shared_data_root_dir__dir + "\"";
 				break;
-			case 18:
-				_comp.get_rapidfire_model(out var model);
-				resp = IFName + " get_rapidfire_model <model>=\"" + model + "\"";
+			case (int)ACTIONS.GET_RAPIDFIRE_MODEL:
+				_comp.get_rapidfire_model(out var get_rapidfire_model__model);
+				resp = IFName + " get_rapidfire_model <model>=\"" + get_rapidfire_model__model + "\"";
 				break;
-			case 19:
-				_comp.get_rapidfire_serial(out var serial3);
-				resp = IFName + " get_rapidfire_serial <serial>=\"" + serial3 + "\"";
+			case (int)ACTIONS.GET_RAPIDFIRE_SERIAL:
+				_comp.get_rapidfire_serial(out var get_rapidfire_serial__serial);
+				resp = IFName + " get_rapidfire_serial <serial>=\"" + get_rapidfire_serial__serial + "\"";
 				break;
-			case 20:
-				_comp.get_mass_spec_name(out var name2);
-				resp = IFName + " get_mass_spec_name <name>=\"" + name2 + "\"";
+			case (int)ACTIONS.GET_MASS_SPEC_NAME:
+				_comp.get_mass_spec_name(out var get_mass_spec_name__name);
+				resp = IFName + " get_mass_spec_name <name>=\"" + get_mass_spec_name__name + "\"";
 				break;
-			case 21:
-				_comp.get_run_template_dir(out var dir3);
-				resp = IFName + " get_run_template_dir <dir>=\"" + dir3 + "\"";
+			case (int)ACTIONS.GET_RUN_TEMPLATE_DIR:
+				_comp.get_run_template_dir(out var get_run_template_dir__dir);
+				resp = IFName + " get_run_template_dir <dir>=\"" + get_run_template_dir__dir + "\"";
 				break;
-			case 22:
-				_comp.get_num_plates_completed_for_run(out var plates);
-				resp = IFName + " get_num_plates_completed_for_run <plates>=" + plates;
+			case (int)ACTIONS.GET_NUM_PLATES_COMPLETED_FOR_RUN:
+				_comp.get_num_plates_completed_for_run(out var get_num_plates_completed_for_run__plates);
+				resp = IFName + " get_num_plates_completed_for_run <plates>=" + get_num_plates_completed_for_run__plates;
 				break;
-			case 23:
-				_comp.get_current_well(out var row2, out var col2);
-				resp = IFName + " get_current_well <row>=" + row2 + " <col>=" + col2;
+			case (int)ACTIONS.GET_CURRENT_WELL:
+				_comp.get_current_well(out var get_current_well__row, out var get_current_well__col);
+				resp = IFName + " get_current_well <row>=" + get_current_well__row + " <col>=" + get_current_well__col;
 				break;
-			case 24:
+			case (int)ACTIONS.SET_SIP_HEIGHT:
 				_comp.set_sip_height(cmd.Params[0].Real);
 				break;
-			case 25:
-				_comp.get_sip_height(out var height4);
-				resp = IFName + " get_sip_height <height>=" + height4;
+			case (int)ACTIONS.GET_SIP_HEIGHT:
+				_comp.get_sip_height(out var get_sip_height__height);
+				resp = IFName + " get_sip_height <height>=" + get_sip_height__height;
 				break;
-			case 26:
+			case (int)ACTIONS.SET_PRE_WASHCYCLES:
 				_comp.set_pre_washcycles(cmd.Params[0].Int);
 				break;
-			case 27:
-				_comp.get_pre_washcycles(out var pw2);
-				resp = IFName + " get_pre_washcycles <pw>=" + pw2;
+			case (int)ACTIONS.GET_PRE_WASHCYCLES:
+				_comp.get_pre_washcycles(out var get_pre_washcycles__pw);
+				resp = IFName + " get_pre_washcycles <pw>=" + get_pre_washcycles__pw;
 				break;
-			case 28:
+			case (int)ACTIONS.SET_POST_WASHCYCLES:
 				_comp.set_post_washcycles(cmd.Params[0].Int);
 				break;
-			case 29:
-				_comp.get_post_washcycles(out var pw);
-				resp = IFName + " get_post_washcycles <pw>=" + pw;
+			case (int)ACTIONS.GET_POST_WASHCYCLES:
+				_comp.get_post_washcycles(out var get_post_washcycles__pw);
+				resp = IFName + " get_post_washcycles <pw>=" + get_post_washcycles__pw;
 				break;
-			case 30:
+			case (int)ACTIONS.SET_PUMPS_INITIALIZED:
 				_comp.set_pumps_initialized(cmd.Params[0].Int);
 				break;
-			case 31:
+			case (int)ACTIONS.SET_WBS:
 				// Params[0].Int is passed here, while the binary path reads an 8-byte value for
 				// this command.
 				_comp.set_wbs(cmd.Params[0].Int);
 				break;
-			case 32:
-				_comp.get_wbs(out var wbs3);
-				resp = IFName + " get_wbs <wbs>=" + wbs3;
+			case (int)ACTIONS.GET_WBS:
+				_comp.get_wbs(out var get_wbs__wbs);
+				resp = IFName + " get_wbs <wbs>=" + get_wbs__wbs;
 				break;
-			case 33:
+			case (int)ACTIONS.SET_SYNCHRONIZE_WITH_MASSSPEC:
 				_comp.set_synchronize_with_massspec(cmd.Params[0].Int);
 				break;
-			case 34:
-				_comp.get_synchronize_with_massspec(out var usems);
-				resp = IFName + " get_synchronize_with_massspec <usems>=" + usems;
+			case (int)ACTIONS.GET_SYNCHRONIZE_WITH_MASSSPEC:
+				_comp.get_synchronize_with_massspec(out var get_synchronize_with_massspec__usems);
+				resp = IFName + " get_synchronize_with_massspec <usems>=" + get_synchronize_with_massspec__usems;
 				break;
-			case 35:
+			case (int)ACTIONS.SET_USE_TWISTER:
 				_comp.set_use_twister(cmd.Params[0].Int);
 				break;
-			case 36:
-				_comp.get_use_twister(out var use_twister);
-				resp = IFName + " get_use_twister <use_twister>=" + use_twister;
+			case (int)ACTIONS.GET_USE_TWISTER:
+				_comp.get_use_twister(out var get_use_twister__use_twister);
+				resp = IFName + " get_use_twister <use_twister>=" + get_use_twister__use_twister;
 				break;
-			case 37:
+			case (int)ACTIONS.SET_PLATES_BETWEEN_FLUSHES:
 				_comp.set_plates_between_flushes(cmd.Params[0].Int);
 				break;
-			case 38:
-				_comp.get_plates_between_flushes(out var v);
-				resp = IFName + " get_plates_between_flushes <v>=" + v;
+			case (int)ACTIONS.GET_PLATES_BETWEEN_FLUSHES:
+				_comp.get_plates_between_flushes(out var get_plates_between_flushes__v);
+				resp = IFName + " get_plates_between_flushes <v>=" + get_plates_between_flushes__v;
 				break;
-			case 39:
+			case (int)ACTIONS.SET_USER_SELECTED_PLATE_NAME:
 				_comp.set_user_selected_plate_name(cmd.Params[0].Str);
 				break;
-			case 40:
-				_comp.get_flush_valve_normal_position(out var p4);
-				resp = IFName + " get_flush_valve_normal_position <p>=" + p4;
+			case (int)ACTIONS.GET_FLUSH_VALVE_NORMAL_POSITION:
+				_comp.get_flush_valve_normal_position(out var get_flush_valve_normal_position__p);
+				resp = IFName + " get_flush_valve_normal_position <p>=" + get_flush_valve_normal_position__p;
 				break;
-			case 41:
-				_comp.get_flush_valve_flush_position(out var flushPos);
-				resp = IFName + " get_flush_valve_flush_position <p>=" + flushPos;
+			case (int)ACTIONS.GET_FLUSH_VALVE_FLUSH_POSITION:
+				_comp.get_flush_valve_flush_position(out var get_flush_valve_flush_position__p);
+				resp = IFName + " get_flush_valve_flush_position <p>=" + get_flush_valve_flush_position__p;
 				break;
-			case 42:
-				_comp.get_cycle_count(cmd.Params[0].Int, out var cycleCount3);
+			case (int)ACTIONS.GET_CYCLE_COUNT:
+				_comp.get_cycle_count(cmd.Params[0].Int, out var get_cycle_count__cycleCount);
 				// The input kind is echoed back with the result, so one reply line is complete on
 				// its own.
-				resp = IFName + " get_cycle_count <cycleCountKind>=" + cmd.Params[0].Int + " <cycleCount>=" + cycleCount3;
+				resp = IFName + " get_cycle_count <cycleCountKind>=" + cmd.Params[0].Int + " <cycleCount>=" + get_cycle_count__cycleCount;
 				break;
-			case 43:
+			case (int)ACTIONS.RESET_CYCLE_COUNT:
 				_comp.reset_cycle_count(cmd.Params[0].Int);
 				break;
-			case 44:
+			case (int)ACTIONS.INCREMENT_CYCLE_COUNTS:
 				_comp.increment_cycle_counts();
 				break;
-			case 45:
-				_comp.get_inhibit_message(cmd.Params[0].Int, out var msg);
-				resp = IFName + " get_inhibit_message <inhibit_state>=" + cmd.Params[0].Int + " <msg>=\"" + msg + "\"";
+			case (int)ACTIONS.GET_INHIBIT_MESSAGE:
+				_comp.get_inhibit_message(cmd.Params[0].Int, out var get_inhibit_message__msg);
+				resp = IFName + " get_inhibit_message <inhibit_state>=" + cmd.Params[0].Int + " <msg>=\"" + get_inhibit_message__msg + "\"";
 				break;
-			case 46:
-				_comp.add_sequence(cmd.Params[0].Str, cmd.Params[1].Int, cmd.Params[2].Str, cmd.Params[3].Int, out var err2);
+			case (int)ACTIONS.ADD_SEQUENCE:
+				_comp.add_sequence(cmd.Params[0].Str, cmd.Params[1].Int, cmd.Params[2].Str, cmd.Params[3].Int, out var add_sequence__err);
 				// Every input and the error code are echoed, so a failed add can be matched to the
 				// arguments that caused it.
-				resp = IFName + " add_sequence <plateid>=\"" + cmd.Params[0].Str + "\" <seq_num>=" + cmd.Params[1].Int + " <seq>=\"" + cmd.Params[2].Str + "\" <column>=" + cmd.Params[3].Int + " <err>=" + err2;
+				resp = IFName + " add_sequence <plateid>=\"" + cmd.Params[0].Str + "\" <seq_num>=" + cmd.Params[1].Int + " <seq>=\"" + cmd.Params[2].Str + "\" <column>=" + cmd.Params[3].Int + " <err>=" + add_sequence__err;
 				break;
-			case 47:
+			case (int)ACTIONS.ADD_SEQUENCE_METHOD:
 				_comp.add_sequence_method(cmd.Params[0].Str, cmd.Params[1].Int, cmd.Params[2].Str);
 				break;
-			case 48:
+			case (int)ACTIONS.SET_STANDBY_AFTER_RUN:
 				_comp.set_standby_after_run(cmd.Params[0].Int);
 				break;
-			case 49:
-				_comp.get_standby_after_run(out var standby);
-				resp = IFName + " get_standby_after_run <standby>=" + standby;
+			case (int)ACTIONS.GET_STANDBY_AFTER_RUN:
+				_comp.get_standby_after_run(out var get_standby_after_run__standby);
+				resp = IFName + " get_standby_after_run <standby>=" + get_standby_after_run__standby;
 				break;
-			case 50:
+			case (int)ACTIONS.ADD_BATCH_PROJECT_ABI:
 				_comp.add_batch_project_abi(cmd.Params[0].Str);
 				break;
-			case 51:
+			case (int)ACTIONS.ADD_SEQUENCE_RFCONFIG:
 				// Seventeen params are expected, in the same order as the binary layout of command
 				// 51. Index 0 is a string, indices 1, 3 and 4 are ints, and the rest are reals.
 				_comp.add_sequence_rfconfig(cmd.Params[0].Str, cmd.Params[1].Int, cmd.Params[2].Real, cmd.Params[3].Int, cmd.Params[4].Int, cmd.Params[5].Real, cmd.Params[6].Real, cmd.Params[7].Real, cmd.Params[8].Real, cmd.Params[9].Real, cmd.Params[10].Real, cmd.Params[11].Real, cmd.Params[12].Real, cmd.Params[13].Real, cmd.Params[14].Real, cmd.Params[15].Real, cmd.Params[16].Real);
 				break;
-			case 52:
+			case (int)ACTIONS.SET_SEQUENCE_CYCLE_DURATION:
 				_comp.set_sequence_cycle_duration(cmd.Params[0].Str, cmd.Params[1].Int, cmd.Params[2].Int, cmd.Params[3].Int);
 				break;
-			case 53:
-				_comp.reset_batch_run(out var err);
-				resp = IFName + " reset_batch_run <err>=" + err;
+			case (int)ACTIONS.RESET_BATCH_RUN:
+				_comp.reset_batch_run(out var reset_batch_run__err);
+				resp = IFName + " reset_batch_run <err>=" + reset_batch_run__err;
 				break;
-			case 54:
-				_comp.pause_batch_run(out var err3);
-				resp = IFName + " pause_batch_run <err>=" + err3;
+			case (int)ACTIONS.PAUSE_BATCH_RUN:
+				_comp.pause_batch_run(out var pause_batch_run__err);
+				resp = IFName + " pause_batch_run <err>=" + pause_batch_run__err;
 				break;
-			case 55:
+			case (int)ACTIONS.STOP_BATCH_RUN:
 				_comp.stop_batch_run(cmd.Params[0].Int, cmd.Params[1].Str);
 				break;
-			case 56:
-				_comp.start_batch_run(cmd.Params[0].Int, cmd.Params[1].Int, cmd.Params[2].Int, out var err4);
+			case (int)ACTIONS.START_BATCH_RUN:
+				_comp.start_batch_run(cmd.Params[0].Int, cmd.Params[1].Int, cmd.Params[2].Int, out var start_batch_run__err);
 				// The start arguments are echoed with the error code.
-				resp = IFName + " start_batch_run <mode>=" + cmd.Params[0].Int + " <start_r>=" + cmd.Params[1].Int + " <start_c>=" + cmd.Params[2].Int + " <err>=" + err4;
+				resp = IFName + " start_batch_run <mode>=" + cmd.Params[0].Int + " <start_r>=" + cmd.Params[1].Int + " <start_c>=" + cmd.Params[2].Int + " <err>=" + start_batch_run__err;
 				break;
-			case 57:
+			case (int)ACTIONS.RESTART_BATCH_RUN:
 				_comp.restart_batch_run();
 				break;
-			case 58:
-				_comp.get_batch_mode(out var mode);
-				resp = IFName + " get_batch_mode <mode>=" + mode;
+			case (int)ACTIONS.GET_BATCH_MODE:
+				_comp.get_batch_mode(out var get_batch_mode__mode);
+				resp = IFName + " get_batch_mode <mode>=" + get_batch_mode__mode;
 				break;
-			case 59:
-				_comp.get_batch_spec_loaded(out var ld);
-				resp = IFName + " get_batch_spec_loaded <ld>=" + ld;
+			case (int)ACTIONS.GET_BATCH_SPEC_LOADED:
+				_comp.get_batch_spec_loaded(out var get_batch_spec_loaded__ld);
+				resp = IFName + " get_batch_spec_loaded <ld>=" + get_batch_spec_loaded__ld;
 				break;
-			case 60:
-				_comp.get_batch_exec_status(out var state);
-				resp = IFName + " get_batch_exec_status <state>=" + state;
+			case (int)ACTIONS.GET_BATCH_EXEC_STATUS:
+				_comp.get_batch_exec_status(out var get_batch_exec_status__state);
+				resp = IFName + " get_batch_exec_status <state>=" + get_batch_exec_status__state;
 				break;
-			case 61:
-				_comp.get_batch_prompt(out var acode);
-				resp = IFName + " get_batch_prompt <acode>=" + acode;
+			case (int)ACTIONS.GET_BATCH_PROMPT:
+				_comp.get_batch_prompt(out var get_batch_prompt__acode);
+				resp = IFName + " get_batch_prompt <acode>=" + get_batch_prompt__acode;
 				break;
-			case 62:
+			case (int)ACTIONS.CLEAR_BATCH_PROMPT:
 				_comp.clear_batch_prompt();
 				break;
-			case 63:
-				_comp.get_error_msg(out var error_msg);
-				resp = IFName + " get_error_msg <error_msg>=\"" + error_msg + "\"";
+			case (int)ACTIONS.GET_ERROR_MSG:
+				_comp.get_error_msg(out var get_error_msg__error_msg);
+				resp = IFName + " get_error_msg <error_msg>=\"" + get_error_msg__error_msg + "\"";
 				break;
-			case 64:
+			case (int)ACTIONS.CLEAR_ERROR_MSG:
 				_comp.clear_error_msg();
 				break;
-			case 65:
-				_comp.save_persistent_settings(out var err6);
-				resp = IFName + " save_persistent_settings <err>=" + err6;
+			case (int)ACTIONS.SAVE_PERSISTENT_SETTINGS:
+				_comp.save_persistent_settings(out var save_persistent_settings__err);
+				resp = IFName + " save_persistent_settings <err>=" + save_persistent_settings__err;
 				break;
-			case 66:
-				_comp.get_number_of_sips(out var num_sips);
-				resp = IFName + " get_number_of_sips <num_sips>=" + num_sips;
+			case (int)ACTIONS.GET_NUMBER_OF_SIPS:
+				_comp.get_number_of_sips(out var get_number_of_sips__num_sips);
+				resp = IFName + " get_number_of_sips <num_sips>=" + get_number_of_sips__num_sips;
 				break;
-			case 67:
+			case (int)ACTIONS.SET_MASS_SPEC_ADDRESS:
 				_comp.set_mass_spec_address(cmd.Params[0].Str, cmd.Params[1].Int);
 				break;
-			case 68:
+			case (int)ACTIONS.SET_PUMP_ON_OFF:
 				_comp.set_pump_on_off(cmd.Params[0].Int, cmd.Params[1].Int, cmd.Params[2].Int, cmd.Params[3].Int);
 				break;
-			case 69:
-				_comp.get_pump_status(out var p16, out var p15, out var p14, out var p13);
-				resp = IFName + " get_pump_status <p1>=" + p16 + " <p2>=" + p15 + " <p3>=" + p14 + " <p4>=" + p13;
+			case (int)ACTIONS.GET_PUMP_STATUS:
+				_comp.get_pump_status(out var get_pump_status__p1, out var get_pump_status__p2, out var get_pump_status__p3, out var get_pump_status__p4);
+				resp = IFName + " get_pump_status <p1>=" + get_pump_status__p1 + " <p2>=" + get_pump_status__p2 + " <p3>=" + get_pump_status__p3 + " <p4>=" + get_pump_status__p4;
 				break;
-			case 70:
-				_comp.get_pump_type(out var p12, out var p11, out var p10);
-				resp = IFName + " get_pump_type <p1>=" + p12 + " <p2>=" + p11 + " <p3>=" + p10;
+			case (int)ACTIONS.GET_PUMP_TYPE:
+				_comp.get_pump_type(out var get_pump_type__p1, out var get_pump_type__p2, out var get_pump_type__p3);
+				resp = IFName + " get_pump_type <p1>=" + get_pump_type__p1 + " <p2>=" + get_pump_type__p2 + " <p3>=" + get_pump_type__p3;
 				break;
-			case 71:
+			case (int)ACTIONS.SET_PUMP_COMPOSITION:
 				_comp.set_pump_composition(cmd.Params[0].Real, cmd.Params[1].Real, cmd.Params[2].Real, cmd.Params[3].Real, cmd.Params[4].Real, cmd.Params[5].Real, cmd.Params[6].Real, cmd.Params[7].Real, cmd.Params[8].Real);
 				break;
-			case 72:
-				_comp.get_pump_composition(out var p1B, out var p1C, out var p1D, out var p2B, out var p2C, out var p2D, out var p3B, out var p3C, out var p3D);
-				resp = IFName + " get_pump_composition <p1B>=" + p1B + " <p1C>=" + p1C + " <p1D>=" + p1D + " <p2B>=" + p2B + " <p2C>=" + p2C + " <p2D>=" + p2D + " <p3B>=" + p3B + " <p3C>=" + p3C + " <p3D>=" + p3D;
+			case (int)ACTIONS.GET_PUMP_COMPOSITION:
+				_comp.get_pump_composition(out var get_pump_composition__p1B, out var get_pump_composition__p1C, out var get_pump_composition__p1D, out var get_pump_composition__p2B, out var get_pump_composition__p2C, out var get_pump_composition__p2D, out var get_pump_composition__p3B, out var get_pump_composition__p3C, out var get_pump_composition__p3D);
+				resp = IFName + " get_pump_composition <p1B>=" + get_pump_composition__p1B + " <p1C>=" + get_pump_composition__p1C + " <p1D>=" + get_pump_composition__p1D + " <p2B>=" + get_pump_composition__p2B + " <p2C>=" + get_pump_composition__p2C + " <p2D>=" + get_pump_composition__p2D + " <p3B>=" + get_pump_composition__p3B + " <p3C>=" + get_pump_composition__p3C + " <p3D>=" + get_pump_composition__p3D;
 				break;
-			case 73:
-				_comp.get_pump_mix_status(out var inj_no, out var inj_count);
-				resp = IFName + " get_pump_mix_status <inj_no>=" + inj_no + " <inj_count>=" + inj_count;
+			case (int)ACTIONS.GET_PUMP_MIX_STATUS:
+				_comp.get_pump_mix_status(out var get_pump_mix_status__inj_no, out var get_pump_mix_status__inj_count);
+				resp = IFName + " get_pump_mix_status <inj_no>=" + get_pump_mix_status__inj_no + " <inj_count>=" + get_pump_mix_status__inj_count;
 				break;
-			case 74:
-				_comp.get_pump_pressure(out var p1, out var p2, out var p3);
-				resp = IFName + " get_pump_pressure <p1>=" + p1 + " <p2>=" + p2 + " <p3>=" + p3;
+			case (int)ACTIONS.GET_PUMP_PRESSURE:
+				_comp.get_pump_pressure(out var get_pump_pressure__p1, out var get_pump_pressure__p2, out var get_pump_pressure__p3);
+				resp = IFName + " get_pump_pressure <p1>=" + get_pump_pressure__p1 + " <p2>=" + get_pump_pressure__p2 + " <p3>=" + get_pump_pressure__p3;
 				break;
-			case 75:
+			case (int)ACTIONS.SET_PUMP_FLOW_RATE:
 				_comp.set_pump_flow_rate(cmd.Params[0].Real, cmd.Params[1].Real, cmd.Params[2].Real);
 				break;
-			case 76:
-				_comp.get_pump_flow_rate(out var p1F, out var p2F, out var p3F);
-				resp = IFName + " get_pump_flow_rate <p1>=" + p1F + " <p2>=" + p2F + " <p3>=" + p3F;
+			case (int)ACTIONS.GET_PUMP_FLOW_RATE:
+				_comp.get_pump_flow_rate(out var get_pump_flow_rate__p1, out var get_pump_flow_rate__p2, out var get_pump_flow_rate__p3);
+				resp = IFName + " get_pump_flow_rate <p1>=" + get_pump_flow_rate__p1 + " <p2>=" + get_pump_flow_rate__p2 + " <p3>=" + get_pump_flow_rate__p3;
 				break;
-			case 77:
+			case (int)ACTIONS.RESET_PUMP:
 				_comp.reset_pump(cmd.Params[0].Int);
 				break;
-			case 78:
+			case (int)ACTIONS.PUMP_OVERRIDE:
 				_comp.pump_override(cmd.Params[0].Int);
 				break;
-			case 79:
+			case (int)ACTIONS.FLUSH_SIPPER:
 				_comp.flush_sipper();
 				break;
-			case 80:
+			case (int)ACTIONS.SET_BLANK_INJ:
 				_comp.set_blank_inj(cmd.Params[0].Int);
 				break;
-			case 81:
-				_comp.get_blank_inj(out var num);
-				resp = IFName + " get_blank_inj <num>=" + num;
+			case (int)ACTIONS.GET_BLANK_INJ:
+				_comp.get_blank_inj(out var get_blank_inj__num);
+				resp = IFName + " get_blank_inj <num>=" + get_blank_inj__num;
 				break;
-			case 82:
-				_comp.master_request(cmd.Params[0].Str, out var granted);
-				// The reply labels the input as <ipaddr>, not as this_ip as the binary path calls
-				// it.
-				resp = IFName + " master_request <ipaddr>=\"" + cmd.Params[0].Str + "\" <granted>=" + granted;
+			case (int)ACTIONS.MASTER_REQUEST:
+				_comp.master_request(cmd.Params[0].Str, out var master_request__granted);
+				resp = IFName + " master_request <ipaddr>=\"" + cmd.Params[0].Str + "\" <granted>=" + master_request__granted;
 				break;
-			case 83:
-				_comp.get_ms_integration_type(out var tp);
-				resp = IFName + " get_ms_integration_type <tp>=" + tp;
+			case (int)ACTIONS.GET_MS_INTEGRATION_TYPE:
+				_comp.get_ms_integration_type(out var get_ms_integration_type__tp);
+				resp = IFName + " get_ms_integration_type <tp>=" + get_ms_integration_type__tp;
 				break;
-			case 84:
-				_comp.get_current_sequence(out var seq);
-				resp = IFName + " get_current_sequence <seq>=" + seq;
+			case (int)ACTIONS.GET_CURRENT_SEQUENCE:
+				_comp.get_current_sequence(out var get_current_sequence__seq);
+				resp = IFName + " get_current_sequence <seq>=" + get_current_sequence__seq;
 				break;
-			case 85:
-				_comp.get_current_method(out var method2);
-				resp = IFName + " get_current_method <method>=\"" + method2 + "\"";
+			case (int)ACTIONS.GET_CURRENT_METHOD:
+				_comp.get_current_method(out var get_current_method__method);
+				resp = IFName + " get_current_method <method>=\"" + get_current_method__method + "\"";
 				break;
 			default:
 				// Unknown ids are passed to the base class, which supplies their reply.
