@@ -80,10 +80,10 @@ namespace Qualevex.RENNETEC
             {
                 int cmd_ptr = 4;
 
-                string filename = BitRoutines.GetString(cmd, cmd_ptr, ComponentInterface.MAXSTRLEN);
+                string bid = BitRoutines.GetString(cmd, cmd_ptr, ComponentInterface.MAXSTRLEN);
                 cmd_ptr += ComponentInterface.MAXSTRLEN;
 
-                _comp.start_batch_log(filename);
+                _comp.start_batch_log(bid);
                 return;
             }
 

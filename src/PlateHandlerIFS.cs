@@ -546,23 +546,23 @@ protected void set_using_twister__using(int using_twister__using)
                 _comp.set_platename(barcode);
                 return;
             }
-            // The availability flag is read from bytes 4–7, and off then advances by 8. No further
+            // The use_scanner flag is read from bytes 4–7, and off then advances by 8. No further
             // field is read from this frame.
             if(action == (int) ACTIONS.USE_BARCODE_SCANNER) {
                 int off = 4;
-                int barcode_scanner_availability = 0;
-                BitRoutines.Memcpy(ref barcode_scanner_availability, cmd, off);
+                int use_scanner = 0;
+                BitRoutines.Memcpy(ref use_scanner, cmd, off);
                 off += 8;
-                _comp.use_barcode_scanner(barcode_scanner_availability);
+                _comp.use_barcode_scanner(use_scanner);
                 return;
             }
             // A 4-byte value is read from byte 4 and passed through as given.
             if(action == (int) ACTIONS.FORCE_HELD_PLATE_INTO_OUTPUT_STACK) {
                 int off = 4;
-                int unused = 0;
-                BitRoutines.Memcpy(ref unused, cmd, off);
+                int force = 0;
+                BitRoutines.Memcpy(ref force, cmd, off);
                 off += 4;
-                _comp.force_held_plate_into_output_stack(unused);
+                _comp.force_held_plate_into_output_stack(force);
                 return;
             }
             // Frame layout here: use_twister in bytes 4–7, then the action id in bytes 8–11. The

@@ -365,33 +365,33 @@ namespace Qualevex.RENNETEC
 				// buffer must hold at least 4 + MAXSTRLEN + 16 bytes.
 				str = BitRoutines.GetString(cmd, offset, ComponentInterface.MAXSTRLEN);
 				offset += ComponentInterface.MAXSTRLEN;
-                int v;
-                BitRoutines.Memcpy(out v, cmd, offset);
+                int seq_num;
+                BitRoutines.Memcpy(out seq_num, cmd, offset);
                 offset += 4;
-                int v1;
-                BitRoutines.Memcpy(out v1, cmd, offset);
+                int row;
+                BitRoutines.Memcpy(out row, cmd, offset);
                 offset += 4;
-                int v2;
-                BitRoutines.Memcpy(out v2, cmd, offset);
+                int col;
+                BitRoutines.Memcpy(out col, cmd, offset);
                 offset += 4;
-                int v3;
-                BitRoutines.Memcpy(out v3, cmd, offset);
+                int good_sip;
+                BitRoutines.Memcpy(out good_sip, cmd, offset);
                 offset += 4;
 
 
-                _comp.start_sipping(str,v,v1,v2,v3);
+                _comp.start_sipping(str,seq_num,row,col,good_sip);
             }
             else if (cid == (int)ACTIONS.GET_TIMING_FILE)
             {
                 offset = 4; // start at extended command
                 
 
-                int v;
-				BitRoutines.Memcpy(out v, cmd, offset);
+                int fileNo;
+				BitRoutines.Memcpy(out fileNo, cmd, offset);
 				offset += 4;
-                string v1;
+                string fpath;
 
-				_comp.get_timing_file(v,out v1);
+				_comp.get_timing_file(fileNo,out fpath);
 				
 				int actionId;
 				// The action id is read only after the call to the unit. It still sits at the
@@ -402,7 +402,7 @@ namespace Qualevex.RENNETEC
 				// Writes the result first and the action id second, then releases the signal. A
 				// waiter that checks the action id will therefore never pair it with a stale
 				// result.
-				set_get_timing_file__fpath(v1);
+				set_get_timing_file__fpath(fpath);
 				SetPropertyActionId(actionId);
                 _action_done_signal.Release();
             }
@@ -471,17 +471,17 @@ namespace Qualevex.RENNETEC
                 offset = 4; // start at extended command
                 
 
-				int v;
-				BitRoutines.Memcpy(out v, cmd, offset);
+				int state;
+				BitRoutines.Memcpy(out state, cmd, offset);
 				offset += 4;
-				string v1;
+				string name;
 
-                _comp.get_cycle_state_name(v,out v1);
+                _comp.get_cycle_state_name(state,out name);
 				
 				int actionId;
 				BitRoutines.Memcpy(out actionId, cmd, offset);
 				offset += 4;
-				set_get_cycle_state_name__name(v1);
+				set_get_cycle_state_name__name(name);
 				SetPropertyActionId(actionId);
                 _action_done_signal.Release();
             }
@@ -539,10 +539,10 @@ namespace Qualevex.RENNETEC
 				int valve;
                 BitRoutines.Memcpy(out valve, cmd, offset);
 				offset += 4;
-				int steps;
-                BitRoutines.Memcpy(out steps, cmd, offset);
+				int command;
+                BitRoutines.Memcpy(out command, cmd, offset);
 				offset += 4;
-                _comp.command_valve(valve,steps);
+                _comp.command_valve(valve,command);
             }
             else if (cid == (int)ACTIONS.COMMAND_ALL_VALVES)
             {
@@ -756,16 +756,16 @@ namespace Qualevex.RENNETEC
 				int valve;
                 BitRoutines.Memcpy(out valve, cmd, offset);
 				offset += 4;
-				int home_steps;
-                BitRoutines.Memcpy(out home_steps, cmd, offset);
+				int direction;
+                BitRoutines.Memcpy(out direction, cmd, offset);
 				offset += 4;
-				int tof_steps;
-                BitRoutines.Memcpy(out tof_steps, cmd, offset);
+				int hspresent;
+                BitRoutines.Memcpy(out hspresent, cmd, offset);
 				offset += 4;
-				int timeout;
-                BitRoutines.Memcpy(out timeout, cmd, offset);
+				int resetpos;
+                BitRoutines.Memcpy(out resetpos, cmd, offset);
 				offset += 4;
-                _comp.home_valve_using_index(valve,home_steps,tof_steps,timeout);
+                _comp.home_valve_using_index(valve,direction,hspresent,resetpos);
             }
             else if (cid == (int)ACTIONS.GET_VALVE_HOMED)
             {
@@ -847,10 +847,10 @@ namespace Qualevex.RENNETEC
             {
                 offset = 4; // start at extended command
                 
-				int id;
-                BitRoutines.Memcpy(out id, cmd, offset);
+				int reset;
+                BitRoutines.Memcpy(out reset, cmd, offset);
 				offset += 4;
-                _comp.record_timing_start(id);
+                _comp.record_timing_start(reset);
             }
             else if (cid == (int)ACTIONS.RECORD_TIMING_END)
             {

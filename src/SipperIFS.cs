@@ -419,33 +419,33 @@ namespace Qualevex.RENNETEC
 							if (cmdId==(short)ACTIONS.SIP)
 								{
 									int idx=4;
-									// Layout is the thread name (MAXSTRLEN), x, y, z (4 bytes
-									// each), sA (8 bytes, a double), sB and tipNum (4 bytes each).
+									// Layout is the plate name (MAXSTRLEN), seq_num, x, y (4 bytes each),
+									// height (8 bytes, a double), aq_wash_t and org_wash_t (4 bytes each).
 									// That is 28 bytes after the name, so the message is
 									// 32+MAXSTRLEN bytes in total.
-									var threadname=BitRoutines.GetString(cmd, idx, ComponentInterface.MAXSTRLEN);
+									var plate=BitRoutines.GetString(cmd, idx, ComponentInterface.MAXSTRLEN);
 									idx+=ComponentInterface.MAXSTRLEN;
+									int seq_num=0;
+									BitRoutines.Memcpy(ref seq_num, cmd, idx);
+									idx+=4;
 									int x=0;
 									BitRoutines.Memcpy(ref x, cmd, idx);
 									idx+=4;
 									int y=0;
 									BitRoutines.Memcpy(ref y, cmd, idx);
 									idx+=4;
-									int z=0;
-									BitRoutines.Memcpy(ref z, cmd, idx);
-									idx+=4;
-									double sA=0;
-									// sA is the only 8-byte field in this message, and it is read
+									double height=0;
+									// height is the only 8-byte field in this message, and it is read
 									// as a double.
-									BitRoutines.Memcpy(ref sA, cmd, idx);
+									BitRoutines.Memcpy(ref height, cmd, idx);
 									idx+=8;
-									int sB=0;
-									BitRoutines.Memcpy(ref sB, cmd, idx);
+									int aq_wash_t=0;
+									BitRoutines.Memcpy(ref aq_wash_t, cmd, idx);
 									idx+=4;
-									int tipNum=0;
-									BitRoutines.Memcpy(ref tipNum, cmd, idx);
+									int org_wash_t=0;
+									BitRoutines.Memcpy(ref org_wash_t, cmd, idx);
 									idx+=4;
-									_comp.sip(threadname, x, y, z, sA, sB, tipNum);
+									_comp.sip(plate, seq_num, x, y, height, aq_wash_t, org_wash_t);
 									return;
 								}
 							if (cmdId==(short)ACTIONS.STOP_ALL_MOTION)
@@ -456,14 +456,14 @@ namespace Qualevex.RENNETEC
 							if (cmdId==(short)ACTIONS.WASH)
 								{
 									int idx=4;
-									int tips=0;
-									// tips then time, each a 4-byte int, at bytes 4 and 8.
-									BitRoutines.Memcpy(ref tips, cmd, idx);
+									int aq_wash_t=0;
+									// aq_wash_t then org_wash_t, each a 4-byte int, at bytes 4 and 8.
+									BitRoutines.Memcpy(ref aq_wash_t, cmd, idx);
 									idx+=4;
-									int time=0;
-									BitRoutines.Memcpy(ref time, cmd, idx);
+									int org_wash_t=0;
+									BitRoutines.Memcpy(ref org_wash_t, cmd, idx);
 									idx+=4;
-									_comp.wash(tips, time);
+									_comp.wash(aq_wash_t, org_wash_t);
 									return;
 								}
 							if (cmdId==(short)ACTIONS.GET_PLATE_INFO)
@@ -585,10 +585,10 @@ namespace Qualevex.RENNETEC
 							if (cmdId==(short)ACTIONS.LOG_SIP_SENSOR)
 								{
 									int idx=4;
-									int sensor=0;
-									BitRoutines.Memcpy(ref sensor, cmd, idx);
+									int onoff=0;
+									BitRoutines.Memcpy(ref onoff, cmd, idx);
 									idx+=4;
-									_comp.log_sip_sensor(sensor);
+									_comp.log_sip_sensor(onoff);
 									return;
 								}
 							// Ids not handled here, such as those shared by all components, are
