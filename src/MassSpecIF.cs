@@ -321,7 +321,7 @@ namespace Qualevex.RENNETEC
       if(_initialized)
       {
             // declare, allocate, and initialize the request Command.
-          short cmd_len = (short)4;
+          short cmd_len = 4;
         byte[] cmd = new byte[cmd_len];
         short cmd_id = (short)ACTIONS.DISCONNECT;
           BitRoutines.Copy(cmd, 0, cmd_len);
@@ -472,7 +472,7 @@ namespace Qualevex.RENNETEC
       if(_initialized)
       {
             // declare, allocate, and initialize the request Command.
-          short cmd_len = (short)4;
+          short cmd_len = 4;
         byte[] cmd = new byte[cmd_len];
         short cmd_id = (short)ACTIONS.EQUILIBRATE;
           BitRoutines.Copy(cmd, 0, cmd_len);
@@ -622,7 +622,7 @@ namespace Qualevex.RENNETEC
       if(_initialized)
       {
             // declare, allocate, and initialize the request Command.
-          short cmd_len = (short)4;
+          short cmd_len = 4;
         byte[] cmd = new byte[cmd_len];
         short cmd_id = (short)ACTIONS.STOP_ACQ;
           BitRoutines.Copy(cmd, 0, cmd_len);
@@ -765,7 +765,7 @@ namespace Qualevex.RENNETEC
       if(_initialized)
       {
             // declare, allocate, and initialize the request Command.
-          short cmd_len = (short)4;
+          short cmd_len = 4;
         byte[] cmd = new byte[cmd_len];
         short cmd_id = (short)ACTIONS.STANDBY;
           BitRoutines.Copy(cmd, 0, cmd_len);

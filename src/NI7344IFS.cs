@@ -249,10 +249,10 @@ public class NI7344IFS : ComponentIFS
       {
         // Call routine
         System.Int32 get_new_indir_var__indirvar;
-        _comp.get_new_indir_var((System.Int32)cmd.Params[0].Int, out get_new_indir_var__indirvar);
+        _comp.get_new_indir_var(cmd.Params[0].Int, out get_new_indir_var__indirvar);
 
         // The reply echoes the passed argument followed by the value the component returned.
-        ret = IFName + " get_new_indir_var <dirvar>=" + ((System.Int32)cmd.Params[0].Int).ToString()+" <indirvar>="+(get_new_indir_var__indirvar).ToString();
+        ret = IFName + " get_new_indir_var <dirvar>=" + cmd.Params[0].Int.ToString()+" <indirvar>="+(get_new_indir_var__indirvar).ToString();
         break;
       }
       case (int)ACTIONS.GET_NEW_LABEL:
@@ -277,21 +277,21 @@ public class NI7344IFS : ComponentIFS
       case (int)ACTIONS.FREE_DIR_VAR:
       {
         // Call routine
-        _comp.free_dir_var((System.Int32)cmd.Params[0].Int);
+        _comp.free_dir_var(cmd.Params[0].Int);
 
         break;
       }
       case (int)ACTIONS.FREE_LABEL:
       {
         // Call routine
-        _comp.free_label((System.Int32)cmd.Params[0].Int);
+        _comp.free_label(cmd.Params[0].Int);
 
         break;
       }
       case (int)ACTIONS.FREE_PROG:
       {
         // Call routine
-        _comp.free_prog((System.Int32)cmd.Params[0].Int);
+        _comp.free_prog(cmd.Params[0].Int);
 
         break;
       }

@@ -139,7 +139,7 @@ public class ValveIFS : ComponentIFS
       case (int)ACTIONS.SET_POSITION:
       {
         // Call routine
-        _comp.set_position((System.Int32)cmd.Params[0].Int);
+        _comp.set_position(cmd.Params[0].Int);
 
         break;
       }
